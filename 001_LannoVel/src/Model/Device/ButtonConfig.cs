@@ -1,0 +1,25 @@
+using LannoVel.Firmware;
+
+namespace LannoVel.Model.Device
+{
+    /// <summary>
+    /// Maps a button name to its template and default action; NeedDelay defaults to false.
+    /// </summary>
+    public struct ButtonConfig
+    {
+        mt_button_names_t pi;
+        public mt_button_names_t Name { readonly get { return pi; } set { pi = value; } }
+        public readonly string Template;
+        public readonly string Default;
+        public readonly bool NeedDelay;
+
+        public ButtonConfig(mt_button_names_t name, string template, string def, bool need_delay = false)
+        {
+            // Set through the property, which writes the backing field pi.
+            Name = name;
+            Template = template;
+            Default = def;
+            NeedDelay = need_delay;
+        }
+    }
+}
