@@ -31,7 +31,7 @@ namespace LannoVel
             {
                 action();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Utils.PrintException(ex, true, true);
             }

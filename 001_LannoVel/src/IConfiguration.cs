@@ -1,6 +1,6 @@
 using LannoVel.Firmware;
 using LannoVel.Model;
-using LannoVel.Model.HID;
+using static LannoVel.Model.HID;
 using System;
 
 namespace LannoVel

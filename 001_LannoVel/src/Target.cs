@@ -45,7 +45,7 @@ namespace LannoVel
             GUIThreadId = Environment.CurrentManagedThreadId;
 
             if (Instance != null)
-                throw new Exception("Only one instance allowed");
+                throw new System.Exception("Only one instance allowed");
             Instance = this;
 
             // Crash reporting starts only when no debugger is attached.
@@ -196,7 +196,7 @@ namespace LannoVel
                         if (FileIO.Exists(FileNames.LiveData))
                             ziparch.CreateEntryFromFile(Config.File.LiveData, FileNames.LiveData);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         Utils.PrintException(ex, false, true);
                         return new byte[0];
@@ -208,7 +208,7 @@ namespace LannoVel
             }
         }
 
-        public virtual void ReportToAppCenter(Exception ex)
+        public virtual void ReportToAppCenter(System.Exception ex)
         {
             // An AggregateException is replaced by its first inner exception, so the report shows
             // the real cause and not the task wrapper.

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using LannoVel.Model.Device;
 using LannoVel.Firmware;
+using C = LannoVel.Firmware.C;
 using System.Xml;
 using System.Xml.Serialization;
 using LoadVersionsCallback = LannoVel.Meta.UrlLoader<LannoVel.Model.Bootloader.Versions>;
@@ -565,14 +566,14 @@ namespace LannoVel
         }
 
         /// <summary>
-        /// At least one of master or slave must not be NONE; otherwise meta is null and reading
+        /// At least one of master or slave must not be undefined; otherwise meta is null and reading
         /// meta.Version throws. When both are present, the higher target version is offered. The
         /// upgrade from/to is recorded in Config before the dialog is shown.
         /// </summary>
         public static void FirmwareBox(string semver, Model.Dalmeren.Device mt, Architecture master, Architecture slave, Action<C.version_t> func)
         {
-            Model.Bootloader.Meta masterVersionMata = master == Architecture.NONE ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, master);
-            Model.Bootloader.Meta slaveVersionMeta = slave == Architecture.NONE ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, slave);
+            Model.Bootloader.Meta masterVersionMata = master == Architecture.undefined ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, master);
+            Model.Bootloader.Meta slaveVersionMeta = slave == Architecture.undefined ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, slave);
             var lang = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
             var title = tr.Get("NewFirmwareDialogTitle");
             var content = new List<(string, string)>();

@@ -8,9 +8,7 @@ using LannoVel.Model.Device;
 using LannoVel.Model.Bootloader;
 using LannoVel.Model.Protocol;
 using LannoVel.Model.Protocol.Device;
-using static LannoVel.Model.Protocol.Base;
 using static LannoVel.Model.HID;
-using static LannoVel.Factory;
 using LannoVel.Firmware.Ver10;
 using LannoVel.Firmware.C;
 using LannoVel.Firmware.C.Ver10;
@@ -406,6 +404,141 @@ namespace LannoVel.Firmware
 			public virtual int GetStringLength(mt_button_names_t name, string str)
 			{
 				return 0;
+			}
+
+			/// <summary>
+			/// The area at 32 and the strings it points at. The signature is read from 512 even
+			/// where the firmware has none; unwritten memory reads as an empty string.
+			/// </summary>
+			protected LannoVel.Firmware.Legacy.legacy_config_t GetLegacyConfig(mt_eeprom_t eeprom)
+			{
+				return new LannoVel.Firmware.Legacy.legacy_config_t
+				{
+					flags = eeprom.flags,
+					short_string = Strings.Get(eeprom.short_string, 0, ShortStringMaxSize),
+					signature = Strings.Get(deviceEEPROM, LongStringBaseAddress, LongStringMaxSize)
+				};
+			}
+
+			protected override void CreateConfiguration()
+			{
+				// The radio address is read by its own command before this runs, so it is kept.
+				var radio_sn = config.config.radio_sn;
+				config = new LannoVel.Model.Configuration();
+
+				var eeprom = GetObject<mt_eeprom_t>(deviceEEPROM.Skip(32).Take(ConfigurationAreaSize).ToArray());
+				var legacy = GetLegacyConfig(eeprom);
+
+				config.config = eeprom.config.Config;
+				config.config.radio_sn = radio_sn;
+				config.flags.flip_mouse_buttons = legacy.flags.flip_mouse_buttons;
+
+				// Click, scroll and the web edge are switched by flags; the web edge gets its alt
+				// button as AddAction would give it.
+				if (legacy.flags.pad_as_left_click)
+				{
+					config.buttons.Add(mt_button_names_t.mt_button_click, ButtonRepresentation.get_program_type_mouse_pad(API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT));
+				}
+				if (legacy.flags.scroll_enabled)
+				{
+					if (legacy.flags.web_page_edge_enable)
+					{
+						config.buttons.Add(mt_button_names_t.mt_button_scroll, ButtonRepresentation.get_program_type_edge_scroll_web(mt_button_names_t.mt_button_click, mt_button_names_t.mt_button_virtual_0));
+						config.buttons.Add(mt_button_names_t.mt_button_virtual_0, ButtonRepresentation.get_program_type_mouse_pad_alt());
+					}
+					else
+					{
+						config.buttons.Add(mt_button_names_t.mt_button_scroll, ButtonRepresentation.get_program_type_edge_scroll());
+					}
+				}
+
+				for (var i = 0; i < mt_eeprom_t.button_count; i++)
+				{
+					var btn = Buttons.Get(eeprom.buttons[i], legacy, FW);
+					if (btn.type != ProgramType.program_type_undefined)
+					{
+						config.buttons.Add(mt_button_names_t.mt_button_1 + i, btn);
+					}
+				}
+			}
+
+			/// <summary>
+			/// Builds on the last image read or written, so bytes the configuration does not hold
+			/// stay as they were. A string is written only when it changed.
+			/// </summary>
+			protected byte[] ConvertToEEPROM()
+			{
+				var image = deviceEEPROM.ToArray();
+				var eeprom = GetObject<mt_eeprom_t>(image.Skip(32).Take(ConfigurationAreaSize).ToArray());
+				var legacy = GetLegacyConfig(eeprom);
+
+				eeprom.config.Config = config.config;
+				eeprom.flags.flip_mouse_buttons = config.flags.flip_mouse_buttons;
+				eeprom.flags.pad_as_left_click = config.buttons.ContainsKey(mt_button_names_t.mt_button_click);
+				eeprom.flags.scroll_enabled = config.buttons.ContainsKey(mt_button_names_t.mt_button_scroll);
+				if (eeprom.flags.scroll_enabled)
+				{
+					eeprom.flags.web_page_edge_enable = config.buttons[mt_button_names_t.mt_button_scroll].type == ProgramType.program_type_edge_scroll_web;
+				}
+
+				// Text strings stay in the space that holds them; a new text goes to the short
+				// string when it fits there and that space is free, else to the signature.
+				string short_string = null;
+				string signature = null;
+				var texts = Enumerable.Range(0, mt_eeprom_t.button_count)
+					.Select(i => mt_button_names_t.mt_button_1 + i)
+					.Where(name => config.buttons.ContainsKey(name) && config.buttons[name].type == ProgramType.program_type_text_string)
+					.Select(name => config.buttons[name].String)
+					.ToList();
+				foreach (var str in texts)
+				{
+					if (str == legacy.short_string && str.Length <= ShortStringMaxSize)
+					{
+						short_string = str;
+					}
+					else if (str == legacy.signature)
+					{
+						signature = str;
+					}
+				}
+				foreach (var str in texts)
+				{
+					if (str == short_string || str == signature)
+					{
+						continue;
+					}
+					if (short_string == null && str.Length <= ShortStringMaxSize)
+					{
+						short_string = str;
+					}
+					else if (signature == null)
+					{
+						signature = str;
+					}
+					else
+					{
+						throw new LannoVel.Exception.Configuration.InvalidButton("No space left for text string");
+					}
+				}
+				if (short_string != null && short_string != legacy.short_string)
+				{
+					Strings.Set(eeprom.short_string, 0, ShortStringMaxSize, short_string);
+				}
+				if (signature != null && signature != legacy.signature)
+				{
+					Strings.Set(image, LongStringBaseAddress, LongStringMaxSize, signature);
+				}
+
+				for (var i = 0; i < mt_eeprom_t.button_count; i++)
+				{
+					var name = mt_button_names_t.mt_button_1 + i;
+					var btn = config.buttons.ContainsKey(name) ? config.buttons[name] : ButtonRepresentation.get_program_type_undefined();
+					var string_command = btn.String == short_string ? legacy_commands_t.legacy_command_short_string : legacy_commands_t.legacy_command_signature;
+					Buttons.Set(ref eeprom.buttons[i], btn, string_command);
+				}
+
+				Buffer.BlockCopy(GetBytes(eeprom), 0, image, 32, ConfigurationAreaSize);
+				return image;
 			}
 		}
 	}

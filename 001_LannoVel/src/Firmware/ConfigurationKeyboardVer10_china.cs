@@ -1,5 +1,5 @@
 using LannoVel.Model;
-using LannoVel.Model.HID;
+using static LannoVel.Model.HID;
 using LannoVel.Model.Device;
 using MT = LannoVel.Model.Configuration;
 

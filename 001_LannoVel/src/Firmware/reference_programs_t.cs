@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using LannoVel.Model.HID;
+using static LannoVel.Model.HID;
 
 namespace LannoVel.Firmware
 {
@@ -304,7 +304,7 @@ namespace LannoVel.Firmware
         {
             var tmp = new byte[] { 0x00, 0x10, 0, 0x10, 0, (byte)mt_program_exit_t.mt_program_exit };
             // The opcode picks left or another button; the button byte goes at indexes 2 and 4.
-            tmp[0] = (get_program_type_double_click_button == (byte)API.MOUSE_BUTTONS_t.LEFT) ? (byte)0xB0 : (byte)0xB1;
+            tmp[0] = (get_program_type_double_click_button == (byte)API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT) ? (byte)0xB0 : (byte)0xB1;
             tmp[2] = get_program_type_double_click_button;
             tmp[4] = get_program_type_double_click_button;
 
@@ -321,8 +321,8 @@ namespace LannoVel.Firmware
             var tmp = new byte[] { 0x00, 0x00, 0xF2, 0xF3, (byte)mt_program_exit_t.mt_program_exit };
             // Left gets 0xB0 and 0x58; every other button shares 0xB1 and 0x59, and the button
             // value is not written.
-            tmp[0] = (get_program_type_sticky_click_button == (byte)API.MOUSE_BUTTONS_t.LEFT) ? (byte)0xB0 : (byte)0xB1;
-            tmp[1] = (get_program_type_sticky_click_button == (byte)API.MOUSE_BUTTONS_t.LEFT) ? (byte)0x58 : (byte)0x59;
+            tmp[0] = (get_program_type_sticky_click_button == (byte)API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT) ? (byte)0xB0 : (byte)0xB1;
+            tmp[1] = (get_program_type_sticky_click_button == (byte)API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT) ? (byte)0x58 : (byte)0x59;
 
             return tmp;
         }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using LannoVel.Firmware;
-using LannoVel.Firmware.API;
+using static LannoVel.Firmware.API;
 
 namespace LannoVel.Model
 {

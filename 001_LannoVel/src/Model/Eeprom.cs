@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using LannoVel.UI;
+using LannoVel.Meta;
 using System.ComponentModel;
 using System.Xml;
 using System.Xml.Serialization;
@@ -12,7 +12,7 @@ using static LannoVel.Firmware.API;
 using AppCenter = Microsoft.AppCenter.AppCenter;
 using LannoVel.Config;
 using LannoVel.Firmware.Ver10;
-using LannoVel.Config.Firmware;
+using static LannoVel.Config.Firmware;
 using LannoVel.Model;
 
 namespace LannoVel.Model
@@ -33,7 +33,7 @@ namespace LannoVel.Model
 				// lookup is retried with a "revision" attribute. If that fails too, its exception
 				// reaches the caller.
 				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), (string)reader.GetAttribute(key_name));
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				Utils.PrintException(e, true, true);
 				// try as a version 
 				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), (string)reader.GetAttribute("revision"));
@@ -47,7 +47,7 @@ namespace LannoVel.Model
 				// When the reader is not on a "button" element, a "version" element is accepted
 				// instead.
 				reader.ReadStartElement(item_name);
-			} catch(Exception e) {
+			} catch (System.Exception e) {
 				// If fails might be a file from the future with versions
 				Utils.PrintException(e, true, true);
 				reader.ReadStartElement("version");

@@ -104,7 +104,7 @@ namespace LannoVel.Model
 		public static LannoVel.Firmware.API.MOUSE_BUTTONS_t GetMouseButtonsByte(string str) {
 			try {
 				return (LannoVel.Firmware.API.MOUSE_BUTTONS_t)Enum.Parse(typeof(LannoVel.Firmware.API.MOUSE_BUTTONS_t), "MOUSE_BUTTON_"+str);
-			} catch(Exception e) {
+			} catch (System.Exception e) {
 				Utils.PrintException(e, true, true);
 				return LannoVel.Firmware.API.MOUSE_BUTTONS_t.MOUSE_BUTTON_NONE;
 			}

@@ -11,12 +11,11 @@ namespace LannoVel.Model
 		using System.Linq;
 
 		using LannoVel.Firmware.C;
-		using LannoVel.ViewModel.Commands;
 
 		using LannoVel.Meta;
 		using LannoVel.Model.Dongle;
-		using LannoVel.Exception.Firmware;
-		using LannoVel.Exception.Application;
+		using static LannoVel.Exception.Firmware;
+		using static LannoVel.Exception.Application;
 
 		public class Meta : LannoVel.Meta.Base<version_t>
         {
@@ -86,7 +85,7 @@ namespace LannoVel.Model
 				version = new version_t();
 				crc = 0;
 				in_boot = false;
-				arch = LannoVel.Model.Device.Architecture.Undefined;
+				arch = LannoVel.Model.Device.Architecture.undefined;
             }
 
 			public static implicit operator string( McuData mcu ) => mcu.ToString();
@@ -350,7 +349,7 @@ namespace LannoVel.Model
 		using LannoVel.Model;
 		using LannoVel.Meta;
 		using System.ComponentModel;
-		using LannoVel.Exception.Firmware;
+		using static LannoVel.Exception.Firmware;
 
 		[XmlType( TypeName = "version" )]
 		public class Meta : LannoVel.Meta.Base<Version>

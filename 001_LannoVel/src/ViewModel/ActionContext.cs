@@ -125,21 +125,21 @@ namespace LannoVel.ViewModel
             var action_name = actionTypes[0];
             // Unknown keywords or sub-keywords are logged and break into the debugger, then fall
             // through with this value, which is the same result as "Disabled".
-            ButtonRepresentation program_type = ButtonRepresentation.program_type_undefined;
+            ButtonRepresentation program_type = ButtonRepresentation.get_program_type_undefined();
             switch (action_name)
             {
                 case "Disabled":
-                    program_type = ButtonRepresentation.program_type_undefined;
+                    program_type = ButtonRepresentation.get_program_type_undefined();
                     break;
 
                 case "ShiftFunctions":
-                    program_type = ButtonRepresentation.program_type_shift_functions(name);
+                    program_type = ButtonRepresentation.get_program_type_shift_functions(name);
                     break;
 
                 case "TextString":
                     // The keyword is removed but the following space is kept, so "TextString
                     // Hello" passes " Hello".
-                    program_type = ButtonRepresentation.program_type_text_string(action.Replace("TextString", ""));
+                    program_type = ButtonRepresentation.get_program_type_text_string(action.Replace("TextString", ""));
                     break;
 
                 case "EndSwitch":
@@ -148,9 +148,9 @@ namespace LannoVel.ViewModel
                     // of 3, the left fork gets -3 and every other button gets 3.
                     var force = vm.MT.FW.DefaultParameters.program_type_fork_static;
                     if (param2 == "Normal")
-                        program_type = ButtonRepresentation.program_type_fork_static(name == mt_button_names_t.mt_button_fork_left ? -force : force);
+                        program_type = ButtonRepresentation.get_program_type_fork_static(name == mt_button_names_t.mt_button_fork_left ? -force : force);
                     else if (param2 == "Fast")
-                        program_type = ButtonRepresentation.program_type_fork_dynamic();
+                        program_type = ButtonRepresentation.get_program_type_fork_dynamic();
                     else
                     {
                         Utils.WriteLine("Unknown type: " + param2 + " for action: " + action);
@@ -163,9 +163,9 @@ namespace LannoVel.ViewModel
                 case "EdgeScroll":
                     var param3 = actionTypes[1];
                     if (param3 == "Normal")
-                        program_type = ButtonRepresentation.program_type_edge_scroll();
+                        program_type = ButtonRepresentation.get_program_type_edge_scroll();
                     else if (param3 == "WithWeb")
-                        program_type = ButtonRepresentation.program_type_edge_scroll_web(mt_button_names_t.mt_button_click, vm.AllocateVirtualButton(name, ProgramType.program_type_edge_scroll_web));
+                        program_type = ButtonRepresentation.get_program_type_edge_scroll_web(mt_button_names_t.mt_button_click, vm.AllocateVirtualButton(name, ProgramType.program_type_edge_scroll_web));
                     else
                     {
                         Utils.WriteLine("Unknown type: " + param3 + " for action: " + action);
@@ -179,7 +179,7 @@ namespace LannoVel.ViewModel
                     // and the key in token 2.
                     var modifier = HID.GetModifiersByte(actions[1]);
                     var key = HID.GetScanCodeByte(actions[2]);
-                    program_type = ButtonRepresentation.program_type_short_cut(modifier, key);
+                    program_type = ButtonRepresentation.get_program_type_short_cut(modifier, key);
                     break;
 
                 case "Mouse":
@@ -223,13 +223,13 @@ namespace LannoVel.ViewModel
                                 case "Single":
                                     // Buttons whose config needs a delay get the mouse-pad variant
                                     // instead of a plain click.
-                                    program_type = this.Config.NeedDelay ? ButtonRepresentation.program_type_mouse_pad(id) : ButtonRepresentation.program_type_button_click(id);
+                                    program_type = this.Config.NeedDelay ? ButtonRepresentation.get_program_type_mouse_pad(id) : ButtonRepresentation.get_program_type_button_click(id);
                                     break;
                                 case "Double":
-                                    program_type = ButtonRepresentation.program_type_double_click(id);
+                                    program_type = ButtonRepresentation.get_program_type_double_click(id);
                                     break;
                                 case "Sticky":
-                                    program_type = ButtonRepresentation.program_type_sticky_click(id);
+                                    program_type = ButtonRepresentation.get_program_type_sticky_click(id);
                                     break;
                                 default:
                                     Utils.WriteLine("Unknown type: " + param + " for action: " + action);
@@ -244,12 +244,12 @@ namespace LannoVel.ViewModel
                             switch (button)
                             {
                                 case "Up":
-                                    program_type = ButtonRepresentation.program_type_scroll(multiply);
+                                    program_type = ButtonRepresentation.get_program_type_scroll(multiply);
                                     break;
                                 case "Down":
                                     // "Down" uses the negated default multiplier, and "Out" below
                                     // does the same for zoom.
-                                    program_type = ButtonRepresentation.program_type_scroll(-multiply);
+                                    program_type = ButtonRepresentation.get_program_type_scroll(-multiply);
                                     break;
                                 default:
                                     Utils.WriteLine("Unknown type: " + param + " for action: " + action);
@@ -264,10 +264,10 @@ namespace LannoVel.ViewModel
                             switch (button)
                             {
                                 case "In":
-                                    program_type = ButtonRepresentation.program_type_zoom(multiplyZoom);
+                                    program_type = ButtonRepresentation.get_program_type_zoom(multiplyZoom);
                                     break;
                                 case "Out":
-                                    program_type = ButtonRepresentation.program_type_zoom(-multiplyZoom);
+                                    program_type = ButtonRepresentation.get_program_type_zoom(-multiplyZoom);
                                     break;
                                 default:
                                     Utils.WriteLine("Unknown type: " + param + " for action: " + action);
@@ -281,10 +281,10 @@ namespace LannoVel.ViewModel
                             switch (button)
                             {
                                 case "Scroll":
-                                    program_type = ButtonRepresentation.program_type_press_move();
+                                    program_type = ButtonRepresentation.get_program_type_press_move();
                                     break;
                                 case "ScrollPan":
-                                    program_type = ButtonRepresentation.program_type_scroll_and_tilt();
+                                    program_type = ButtonRepresentation.get_program_type_scroll_and_tilt();
                                     break;
                                 default:
                                     Utils.WriteLine("Unknown type: " + param + " for action: " + action);
@@ -294,11 +294,11 @@ namespace LannoVel.ViewModel
                             break;
 
                         case "Switch":
-                            program_type = ButtonRepresentation.program_type_switch_screen();
+                            program_type = ButtonRepresentation.get_program_type_switch_screen();
                             break;
 
                         case "Enhance":
-                            program_type = ButtonRepresentation.program_type_enhance();
+                            program_type = ButtonRepresentation.get_program_type_enhance();
                             break;
 
                         default:
@@ -309,13 +309,13 @@ namespace LannoVel.ViewModel
                     break;
 
                 case "MediaButton":
-                    program_type = ButtonRepresentation.program_type_media_button(HID.GetMediaButtonShort(action.Split(' ')[1]));
+                    program_type = ButtonRepresentation.get_program_type_media_button(HID.GetMediaButtonShort(action.Split(' ')[1]));
                     break;
 
                 case "ChangeRadioChannel":
                     // byte.Parse accepts only 0 to 255. Other values throw OverflowException, and
                     // non-numbers throw FormatException.
-                    program_type = ButtonRepresentation.program_type_change_radio_channel(byte.Parse(action.Split(' ')[1]));
+                    program_type = ButtonRepresentation.get_program_type_change_radio_channel(byte.Parse(action.Split(' ')[1]));
                     break;
 
                 default:

@@ -1,5 +1,5 @@
 using System;
-using LannoVel.Exception.Device;
+using static LannoVel.Exception.Device;
 using static LannoVel.Exception.Firmware;
 using static LannoVel.Config.Device.Upgrade;
 using LannoVel.Model;
@@ -52,7 +52,7 @@ namespace LannoVel.ViewModel
                             {
                                 var p = MT.Protocol as Model.Protocol.Bootloader.Base;
                                 MT.HID.Open();
-                                MT.HID.Write(p.ResetDevice(leave: true));
+                                MT.HID.Write(p.ResetDevice(master: true));
                             }
                             catch (NotConnected e)
                             {
@@ -129,7 +129,7 @@ namespace LannoVel.ViewModel
                         {
                             var ver = MT.Protocol as Model.Protocol.Device.Ver4x;
                             MT.HID.Open();
-                            MT.HID.Write(ver.ResetDevice(leave: false));
+                            MT.HID.Write(ver.ResetDevice(master: false));
                         }                        
                         catch (Exception.Firmware e)
                         {
@@ -370,7 +370,7 @@ namespace LannoVel.ViewModel
                     if (!(MT.Data is BootLoaderData))
                     {
                         var p = MT.Protocol as Model.Protocol.Bootloader.Base;
-                        MT.HID.Write(p.ResetDevice(leave: false));
+                        MT.HID.Write(p.ResetDevice(master: false));
                         Thread.Sleep(500);
                     }
                 }

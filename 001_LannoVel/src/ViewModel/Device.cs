@@ -12,7 +12,8 @@ namespace LannoVel.ViewModel
 	using LannoVel;
 	using LannoVel.Model;
 	using LannoVel.Firmware;
-	using LannoVel.Firmware.API;
+	using static LannoVel.Firmware.API;
+	using EventHandler = LannoVel.EventHandler;
 
 	public class Device : Base, INotifyPropertyChanged
 	{
@@ -854,7 +855,7 @@ namespace LannoVel.ViewModel
 		public static void OnHidConnectionStateChange() {
 			var CurrentDevices = new Dictionary<String, Model.Dalmeren.Device>();
 
-			foreach (var d in Target.Instance.HidDevices) {
+			foreach (IHID d in Target.Instance.HidDevices) {
 				if (d.Type == LinkType.BLE && !Config.BLE.Flags.Handle) {
 					continue;
 				}
@@ -870,7 +871,7 @@ namespace LannoVel.ViewModel
 				// Each HID usage is judged on its own, and a failure skips only that usage. A
 				// usage packs the page in the high 16 bits and the id in the low 16 bits, so
 				// 0x000C0001 splits into page 0x000C and id 0x0001.
-				foreach (var u in d.Usages) {
+				foreach (uint u in d.Usages) {
 					var usage_page = (UInt16)((u >> 16) & 0xffff);
 					var usage_id = (UInt16)(u & 0xffff);
 					var str = string.Format("Found: {2} {0:x04}:{1:x04} {3:x04}:{4:x04}", d.VID, d.PID, d.Product, usage_page, usage_id);

@@ -15,7 +15,7 @@ namespace LannoVel.ViewModel
         private readonly mt_button_names_t realButton;
                
         /// <summary>
-        /// The base config starts with an undefined name and disabled; the name is filled only if
+        /// The base config starts with an undefined name and no delay; the name is filled only if
         /// the owner's action already maps realButton to a virtual slot.
         /// </summary>
         public VirtualActionContext(Device vm, mt_button_names_t owner, Model.Device.ButtonConfig config) : base(vm, new Model.Device.ButtonConfig
@@ -23,7 +23,7 @@ namespace LannoVel.ViewModel
             mt_button_names_t.mt_button_undefined,
             config.Template,
             config.Default,
-            enabled: false
+            need_delay: false
         ))
         {
             ownerButton = owner;
@@ -97,7 +97,7 @@ namespace LannoVel.ViewModel
                 Allocate();
                 if (ViewModel.AddAction(Name, value))
                 {
-                    UpdateGUI();
+                    UpdateGUI(null, null);
                 }
                 else if (ViewModel.HasAction(Name))
                 {

@@ -55,7 +55,7 @@ namespace LannoVel.Firmware.C
             {
                 return (byte)Enum.Parse(typeof(T), t.ToString());
             }
-            catch (Exception _)
+            catch (System.Exception _)
             {
                 Utils.PrintException(_, true, true);
                 return 0;
@@ -73,7 +73,7 @@ namespace LannoVel.Firmware.C
                 var r = Enum.Parse(typeof(T), s).ToString();
                 return (ProgramType)Enum.Parse(typeof(ProgramType), r);
             }
-            catch (Exception _)
+            catch (System.Exception _)
             {
                 Utils.PrintException(_, true, true);
                 return ProgramType.program_type_undefined;

@@ -30,7 +30,7 @@ namespace LannoVel.Firmware.C
                     // per slot, so the loop carries on.
                     scan_codes[i] = (ScanCode)data[i + 1];
                 }
-                catch (Exception _)
+                catch (System.Exception _)
                 {
                     Utils.PrintException(_, true, true);
                 }

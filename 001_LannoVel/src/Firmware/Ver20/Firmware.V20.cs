@@ -5,8 +5,7 @@ namespace LannoVel.Firmware.Ver20
     using System.Collections.Generic;
     using Model.Device;
     using Type = Model.Device.Type;
-    using API = Model.Protocol.API;
-    using static Struct.Constants;
+    using API = LannoVel.Firmware.API;
 
     public class Configuration : Ver10.Configuration
     {
@@ -19,12 +18,12 @@ namespace LannoVel.Firmware.Ver20
         public Configuration(Type type, byte[] eeprom, FirmwareCharacteristics fw) : base(type, eeprom, fw)
         { }
 
-        private Model.Protocol.Device.Ver20 ApiV2(Model.Protocol.IProtocol api)
+        private Model.Protocol.Device.Ver20 ApiV2(IProtocol api)
         {
             return api as Model.Protocol.Device.Ver20;
         }
 
-        public override void Read(IHID hid, Model.Protocol.IProtocol api, IProgress<double> progress)
+        public override void Read(IHID hid, IProtocol api, IProgress<double> progress)
         {
             hid.Open();
 
@@ -54,7 +53,7 @@ namespace LannoVel.Firmware.Ver20
                         offset += 6;
                     }
 
-                    EventHandler.OnConnectionAction(".");
+                    LannoVel.EventHandler.OnConnectionAction(".");
                 }
             }
 
@@ -63,7 +62,7 @@ namespace LannoVel.Firmware.Ver20
             CreateConfiguration();
         }
 
-        public override void Write(IHID hid, Model.Protocol.IProtocol api, IProgress<double> progress)
+        public override void Write(IHID hid, IProtocol api, IProgress<double> progress)
         {
             byte[] new_config = ConvertToEEPROM();
             Write_(hid, api as Model.Protocol.Device.Ver10, new_config, progress);

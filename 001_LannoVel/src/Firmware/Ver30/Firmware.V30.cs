@@ -2,10 +2,8 @@ namespace LannoVel.Firmware.Ver30
 {
     using System;
     using Model.Device;
-    using Struct;
     using Type = Model.Device.Type;
-    using API = Model.Protocol.API;
-    using static Struct.Constants;
+    using API = LannoVel.Firmware.API;
 
     /// <summary>
     /// Adds no behaviour of its own; reading, writing and action rules all come from the Ver20

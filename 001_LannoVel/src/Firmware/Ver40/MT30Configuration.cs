@@ -1,4 +1,3 @@
-using Common.Exception;
 
 using System;
 using System.Text;
@@ -6,11 +5,10 @@ using System.Collections.Generic;
 
 using LannoVel.Firmware;
 using LannoVel.Model;
-using LannoVel.Model.Protocol.Request;
 using LannoVel.Model.Protocol.Device;
 using LannoVel.Model.Device;
-using LannoVel.Exception.Configuration;
-using LannoVel.Exception.Marshal;
+using static LannoVel.Exception.Configuration;
+using static LannoVel.Exception.Marshal;
 using Microsoft.AppCenter.Crashes;
 
 namespace LannoVel.Firmware.Ver40

@@ -1,13 +1,11 @@
-using Common.Exception;
 
 using System;
 
 using LannoVel.Firmware;
 using LannoVel.Model;
-using LannoVel.Model.Protocol.Request;
 using LannoVel.Model.Protocol.Device;
 using LannoVel.Model.Device;
-using LannoVel.Exception.Marshal;
+using static LannoVel.Exception.Marshal;
 using Microsoft.AppCenter.Crashes;
 
 namespace LannoVel.Firmware.Ver41

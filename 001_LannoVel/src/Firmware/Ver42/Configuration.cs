@@ -1,6 +1,6 @@
 using Microsoft.AppCenter.Crashes;
-using LannoVel.Exception.Configuration;
-using LannoVel.Exception.Marshal;
+using static LannoVel.Exception.Configuration;
+using static LannoVel.Exception.Marshal;
 using LannoVel.Firmware;
 using LannoVel.Model;
 using LannoVel.Model.Device;

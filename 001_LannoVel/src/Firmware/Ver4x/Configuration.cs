@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-using LannoVel.Exception;
 using LannoVel.Model;
 using LannoVel.Config;
 using LannoVel.Model.Device;
 using LannoVel.Model.Bootloader;
 using LannoVel.Model.Protocol;
 using LannoVel.Model.Protocol.Device;
-using static LannoVel.Factory;
 using LannoVel.Firmware.Ver4x;
 using LannoVel.Firmware.C;
-using LannoVel.Firmware.C.Ver4x;
-using static LannoVel.Firmware.Ver4x.Blocks.Base;
 using static LannoVel.Model.HID;
 using System.Threading;
 using System.Xml.Serialization;
@@ -31,6 +27,8 @@ namespace LannoVel.Firmware.Ver4x
 		protected int current_eeprom_usage;
 
 		public abstract int GetProgramSize(ButtonRepresentation btn);
+
+		protected abstract IEeprom CreateConfiguration_();
 
 		protected abstract IEeprom ConvertToEEPROM_();
 

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using LannoVel.Exception.Device;
-using LannoVel.Exception.Configuration;
+using static LannoVel.Exception.Device;
+using static LannoVel.Exception.Configuration;
 
 using Bootloader = LannoVel.Model.Bootloader;
 
@@ -197,7 +197,7 @@ namespace LannoVel.Model.Dalmeren
                         Meta = Config.Factory.GetDescriptor(Data.revision.hw);
 
                         if (Meta is null)
-                            throw new InvalidPid($"Unknown bootloader device {Data.revision.hw}");
+                            throw new LannoVel.Exception.Device.InvalidPid($"Unknown bootloader device {Data.revision.hw}");
                     }
 
                     if (!Meta.HW.ContainsKey(Data.revision.rev))

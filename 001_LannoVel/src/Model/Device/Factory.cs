@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LannoVel.Model.Device;
 using LannoVel.Firmware;
+using C = LannoVel.Firmware.C;
 
 namespace LannoVel.Model.Device
 {
@@ -97,6 +98,16 @@ namespace LannoVel.Model.Device
                     foreach (var firmware in device.FW.Values)
                         if (firmware.UsagePage == page && firmware.UsageId == id)
                             return device;
+            return null;
+        }
+        /// <summary>
+        /// The first device whose PIDs hold pid, or null.
+        /// </summary>
+        public static Device GetDescriptor(ushort pid)
+        {
+            foreach (var device in Descriptors)
+                if (Enumerable.Contains(device.Pids, pid))
+                    return device;
             return null;
         }
         /// <summary>

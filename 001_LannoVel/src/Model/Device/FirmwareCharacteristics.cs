@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using LannoVel.Exception.Configuration;
+using static LannoVel.Exception.Configuration;
 using LannoVel.Firmware;
 
 namespace LannoVel.Model.Device
@@ -71,35 +71,35 @@ namespace LannoVel.Model.Device
                 case Protocol.DeviceVer10:
 
                     Version = 0x10;
-                    Factory = Ver10.Configuration.Factory;
+                    Factory = Firmware.Ver10.Configuration.Factory;
                     break;
 
                 case Protocol.DeviceVer20:
 
                     Version = 0x20;
-                    Factory = Ver20.Configuration.Factory;
+                    Factory = Firmware.Ver20.Configuration.Factory;
                     break;
 
                 case Protocol.DeviceVer30:
 
                     Version = 0x30;
-                    Factory = Ver30.Configuration.Factory;
+                    Factory = Firmware.Ver30.Configuration.Factory;
                     break;
 
                 case Protocol.DeviceVer40:
 
                     Version = 0x40;
-                    Factory = Ver40.Configuration.Factory;
+                    Factory = Firmware.Ver40.Configuration.Factory;
                     break;
                 case Protocol.DeviceVer41:
 
                     Version = 0x41;
-                    Factory = Ver41.Configuration.Factory;
+                    Factory = Firmware.Ver41.Configuration.Factory;
                     break;
                 case Protocol.DeviceVer42:
 
                     Version = 0x42;
-                    Factory = Ver42.Configuration.Factory;
+                    Factory = Firmware.Ver42.Configuration.Factory;
                     break;
 
                 // Testers use version 0x10 and have no configuration factory.

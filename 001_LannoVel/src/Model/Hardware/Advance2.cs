@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using LannoVel.Firmware;
 using LannoVel.Model.Device;
-using LannoVel.Model.Device.Factory;
 
 namespace LannoVel.Model.Hardware
 {
+    using Protocol = LannoVel.Model.Device.Protocol;
+
     public class Advance2
     {
         /// <summary>

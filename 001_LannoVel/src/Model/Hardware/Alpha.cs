@@ -3,15 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using LannoVel.Firmware;
-using HID;
+using static LannoVel.Model.HID;
 using LannoVel.Model.Device;
-using LannoVel.Model.Device.Factory;
 
 /**
 * @file: Alpha.cs
  */
 namespace LannoVel.Model.Hardware
 {
+    using Device = LannoVel.Model.Device.Factory.Device;
+    using Protocol = LannoVel.Model.Device.Protocol;
+
     public class Alpha
     {
         private abstract class BaseHW : HardwareCharacteristics
@@ -40,7 +42,7 @@ namespace LannoVel.Model.Hardware
             /// Physical returns a new object on each read, so changing the returned instance or its
             /// OptimalScanCodes list has no effect on later reads.
             /// </summary>
-            public override Physical Physical => new Physical {Screws = 14, Pads = 4, OptimalScanCodes = new List<ScanCode> {ScanCode.DELETE, ScanCode.PRINTSCREEN, ScanCode.D0, ScanCode.D9, ScanCode.Q, ScanCode.W, ScanCode.E, ScanCode.R, ScanCode.T, ScanCode.Y, ScanCode.U, ScanCode.I, ScanCode.RIGHTARROW}, OptimalModifiers = 0x6A};
+            public override Physical Physical => new Physical {Screws = 14, Pads = 4, OptimalScanCodes = new List<ScanCode> {ScanCode.DELETE, ScanCode.PRINTSCREEN, ScanCode.ZERO, ScanCode.NINE, ScanCode.Q, ScanCode.W, ScanCode.E, ScanCode.R, ScanCode.T, ScanCode.Y, ScanCode.U, ScanCode.I, ScanCode.RIGHT}, OptimalModifiers = 0x6A};
         }
 
         private class Rev50 : BaseHW

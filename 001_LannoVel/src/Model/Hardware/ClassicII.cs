@@ -3,13 +3,15 @@ using System.Collections.Generic;
 using LannoVel.Firmware;
 using LannoVel.Model.Device;
 using System.Linq;
-using LannoVel.Model.Device.Factory;
 
 /**
 * @file: ClassicII.cs
  */
 namespace LannoVel.Model.Hardware 
 {
+    using Device = LannoVel.Model.Device.Factory.Device;
+    using Protocol = LannoVel.Model.Device.Protocol;
+
     public class ClassicII 
     {
         private abstract class BaseHW : HardwareCharacteristics

@@ -1,12 +1,15 @@
-using static LannoVel.Firmware;
+using LannoVel.Firmware;
 using System.Collections.Generic;
 using System;
 using LannoVel.Model.Device;
 using System.Linq;
-using LannoVel.Model.Device.Factory;
 
 namespace LannoVel.Model.Hardware
 {
+    using Device = LannoVel.Model.Device.Factory.Device;
+    using Protocol = LannoVel.Model.Device.Protocol;
+    using Type = LannoVel.Model.Device.Type;
+
     /// <summary>
     /// Describes the Flexible model: one product id, one hardware revision and one firmware
     /// version, joined into a single Device descriptor.
@@ -157,7 +160,7 @@ namespace LannoVel.Model.Hardware
             /// <summary>
             /// Factory values for the program parameters, returned as a new object on every read.
             /// </summary>
-            public override FirmwareCharacteristics.DefaultParameters DefaultParameters => new DefaultParameters
+            public override DefaultParameters DefaultParameters => new DefaultParameters
             {
                 program_type_zoom = 75,
                 program_type_scroll = 4,

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 
-using HID;
+using static LannoVel.Model.HID;
 
 using LannoVel.Firmware;
 
@@ -82,8 +82,8 @@ namespace LannoVel.Model.Hardware
 				Screws = 42, 
 				Pads = 17,
 				OptimalScanCodes = new List<ScanCode>{ 
-					ScanCode.D1, ScanCode.D2, ScanCode.D3, ScanCode.D6, ScanCode.D8, ScanCode.D9, ScanCode.D0 ,
-					ScanCode.Enter , ScanCode.Space, ScanCode.KeypadMultiply , ScanCode.PrintScreen
+					ScanCode.ONE, ScanCode.TWO, ScanCode.THREE, ScanCode.SIX, ScanCode.EIGHT, ScanCode.NINE, ScanCode.ZERO ,
+					ScanCode.ENTER , ScanCode.SPACEBAR, ScanCode.KEYPAD_MULTIPLY , ScanCode.PRINTSCREEN
 				},
 				OptimalModifiers = 233
 			};

@@ -1,11 +1,13 @@
-using static LannoVel.Firmware;
+using LannoVel.Firmware;
 using System.Collections.Generic;
 using LannoVel.Model.Device;
 using System.Linq;
-using LannoVel.Model.Device.Factory;
 
 namespace LannoVel.Model.Hardware
 {
+    using Device = LannoVel.Model.Device.Factory.Device;
+    using Protocol = LannoVel.Model.Device.Protocol;
+
     /// <summary>
     /// Describes the Prime model: two product ids, five hardware revisions and three firmware
     /// versions, joined into one Device descriptor.

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using LannoVel.UI;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Text;
@@ -12,7 +11,7 @@ using static LannoVel.Firmware.API;
 using AppCenter = Microsoft.AppCenter.AppCenter;
 using LannoVel.Config;
 using LannoVel.Firmware.Ver10;
-using LannoVel.Config.Firmware;
+using static LannoVel.Config.Firmware;
 using LannoVel.Model;
 
 namespace LannoVel.Firmware.C.Ver40

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using API;
+using static LannoVel.Firmware.API;
 using LannoVel.Model;
 
 namespace LannoVel.Firmware.C.Ver41

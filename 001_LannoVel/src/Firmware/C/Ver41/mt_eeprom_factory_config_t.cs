@@ -137,11 +137,11 @@ namespace LannoVel.Firmware.C.Ver41
         {
             get
             {
-                return Ver10.Configuration.MakeRadioString(radio_sn);
+                return Firmware.Ver10.Configuration.MakeRadioString(radio_sn);
             }
             set
             {
-                Ver10.Configuration.ConvertFromRadioString(value);
+                radio_sn = Firmware.Ver10.Configuration.ConvertFromRadioString(value);
             }
         }
     }

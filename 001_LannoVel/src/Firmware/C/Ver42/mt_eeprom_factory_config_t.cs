@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using LannoVel.Exception.Marshal;
+using static LannoVel.Exception.Marshal;
 using LannoVel.Model;
 
 namespace LannoVel.Firmware.C.Ver42
@@ -137,11 +137,11 @@ namespace LannoVel.Firmware.C.Ver42
         {
             get
             {
-                return Ver10.Configuration.MakeRadioString(radio_sn);
+                return Firmware.Ver10.Configuration.MakeRadioString(radio_sn);
             }
             set
             {
-                Ver10.Configuration.ConvertFromRadioString(value);
+                radio_sn = Firmware.Ver10.Configuration.ConvertFromRadioString(value);
             }
         }
     }

@@ -4,11 +4,12 @@ namespace LannoVel.Model.Protocol.Device
     using System.Linq;
     using Bootloader;
     using LannoVel.Model.Bootloader;
+    using Firmware = LannoVel.Firmware;
 
     /// <summary>
     /// Messages for firmware 4.x, built on the 64-byte bootloader framing.
     /// </summary>
-    public class Ver4x : Bootloader.Base
+    public abstract class Ver4x : Bootloader.Base
     {
         public virtual Byte MaxMemReadSize => 0x40;
         /// <summary>

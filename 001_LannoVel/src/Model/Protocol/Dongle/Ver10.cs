@@ -6,6 +6,35 @@ namespace LannoVel.Model.Protocol.Dongle
     {
         public override int PacketSize => 8;
 
+        /// <summary>
+        /// The serial is the radio address read from the dongle; the revision key is the HID
+        /// major in the high nibble, so version 1.x gives 0x10.
+        /// </summary>
+        public override (String,LannoVel.Model.Bootloader.DeviceData) ReadMetaData(IHID hid, LannoVel.Model.Device.FirmwareCharacteristics fw)
+        {
+            LannoVel.Model.Dongle.Data state;
+            hid.Open();
+            try
+            {
+                hid.Write(this.GetRadioSN());
+                state = this.UnpackRadioSN(hid.Read());
+            }
+            finally
+            {
+                hid.Close();
+            }
+            var boardData = new LannoVel.Model.Bootloader.DongleData{
+                State = state,
+                revision = new LannoVel.Firmware.C.hardware_version_t(hid.PID, (Byte)(hid.Version.major << 4)),
+                master = new LannoVel.Model.Bootloader.McuData{
+                    role = LannoVel.Model.Bootloader.McuData.Role.Master,
+                    version = hid.Version,
+                    arch = LannoVel.Model.Device.Architecture.dongle
+                }
+            };
+            return (state.ToString(), boardData);
+        }
+
         public Byte[] GetRadioSN()
         {
             return this.Create(0x84, new byte[]{ });
@@ -23,6 +52,34 @@ namespace LannoVel.Model.Protocol.Dongle
     public class Ver03 : Messages
     {
         public override int PacketSize => 8;
+
+        /// <summary>
+        /// Answers through a feature report. The revision comes from the firmware version, as the
+        /// caller looks the hardware up by it.
+        /// </summary>
+        public override (String,LannoVel.Model.Bootloader.DeviceData) ReadMetaData(IHID hid, LannoVel.Model.Device.FirmwareCharacteristics fw)
+        {
+            LannoVel.Model.Dongle.Data state;
+            hid.Open();
+            try
+            {
+                state = this.UnpackRadioSN(hid.GetFeature(this.GetRadioSN()));
+            }
+            finally
+            {
+                hid.Close();
+            }
+            var boardData = new LannoVel.Model.Bootloader.DongleData{
+                State = state,
+                revision = new LannoVel.Firmware.C.hardware_version_t(hid.PID, (Byte)(fw.Version & 0xf0)),
+                master = new LannoVel.Model.Bootloader.McuData{
+                    role = LannoVel.Model.Bootloader.McuData.Role.Master,
+                    version = hid.Version,
+                    arch = LannoVel.Model.Device.Architecture.dongle
+                }
+            };
+            return (state.ToString(), boardData);
+        }
         public Byte[] GetRadioSN()
         {
             // Raw nine-byte request with 0x04 in byte 0 and no command byte.

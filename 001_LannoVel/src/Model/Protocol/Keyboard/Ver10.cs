@@ -18,6 +18,15 @@ namespace LannoVel.Model.Protocol.Keyboard
         public override int PacketSize => 8;
 
         /// <summary>
+        /// The keyboard has no serial or device data command; both come from its USB data.
+        /// </summary>
+        public override (String,LannoVel.Model.Bootloader.DeviceData) ReadMetaData(IHID hid, LannoVel.Model.Device.FirmwareCharacteristics fw)
+        {
+            var boardData = LannoVel.Firmware.Ver10.Configuration.ReadDeviceData(hid,this);
+            return (hid.Serial,boardData);
+        }
+
+        /// <summary>
         /// One-byte additive checksum of every byte except the last, wrapping modulo 256. The
         /// result goes into the last byte.
         /// </summary>

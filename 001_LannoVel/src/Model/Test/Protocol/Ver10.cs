@@ -5,6 +5,28 @@ namespace LannoVel.Model.Test.Protocol
     public class Ver10 : Messages
     {
         public override int PacketSize => 8;
+
+        /// <summary>
+        /// Testers report nothing beyond their USB data: the serial is the HID serial and the
+        /// revision is the HID major.
+        /// </summary>
+        public override (String,LannoVel.Model.Bootloader.DeviceData) ReadMetaData(IHID hid, LannoVel.Model.Device.FirmwareCharacteristics fw)
+        {
+            return ReadTesterData(hid);
+        }
+
+        internal static (String,LannoVel.Model.Bootloader.DeviceData) ReadTesterData(IHID hid)
+        {
+            var boardData = new LannoVel.Model.Bootloader.DeviceData{
+                master = new LannoVel.Model.Bootloader.McuData{
+                    role = LannoVel.Model.Bootloader.McuData.Role.Master,
+                    version = hid.Version,
+                    arch = LannoVel.Model.Device.Architecture.stm32wb55cc
+                },
+                revision = new LannoVel.Firmware.C.hardware_version_t(hid.PID, hid.Version.major)
+            };
+            return (hid.Serial, boardData);
+        }
     }
     public class AFTVer10 : Messages
     {
@@ -16,6 +38,8 @@ namespace LannoVel.Model.Test.Protocol
         public const int CMD_GET_STATUS = 0x10;      //!< Send current state back
 
         public override int PacketSize => 32;
+
+        public override (String,LannoVel.Model.Bootloader.DeviceData) ReadMetaData(IHID hid, LannoVel.Model.Device.FirmwareCharacteristics fw) => Ver10.ReadTesterData(hid);
 
         public Double mmPerStep => 0.05;
         public Double armLength => 20.0;
