@@ -1,13 +1,13 @@
 namespace LannoVel.Firmware
 {
 	/// <summary>
-	/// Preconditions of a reference program: the six low bits of its condition byte.
+	/// Conditions of a reference program, in the button condition byte: a new function starts
+	/// exclusive of the others on its button, and a timed program runs to its end.
 	/// </summary>
-	[System.Flags]
 	public enum engine_precond_t : byte
 	{
-	    engine_new_function = 0x01,
-	    engine_stop_timeout = 0x02
+	    engine_new_function = button_start_conditions_t.button_type_local_exclusive,
+	    engine_stop_timeout = button_stop_conditions_t.button_type_run_to_end
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -39,6 +40,18 @@ namespace LannoVel.Meta
             doc.DocumentElement.SetAttribute(key_name, key.ToString());
             doc.DocumentElement.WriteTo(writer);
         }
+
+        /// <summary>
+        /// Equal when both hold the same keys with equal values, so configurations compare by
+        /// value.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is SerializableDictionary<TKey, TValue> other && Count == other.Count
+                && this.All(kv => other.TryGetValue(kv.Key, out var v) && Equals(kv.Value, v));
+        }
+
+        public override int GetHashCode() => Count;
 
         public XmlSchema GetSchema() => null;
 

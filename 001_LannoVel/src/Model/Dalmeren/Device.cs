@@ -153,6 +153,9 @@ namespace LannoVel.Model.Dalmeren
             // read it from device data.
             switch (FW.Protocol)
             {
+                case Config.Protocol.DeviceVer10:
+                case Config.Protocol.DeviceVer20:
+                case Config.Protocol.DeviceVer30:
                 case Config.Protocol.DeviceVer37:
                 case Config.Protocol.BootloaderVer26:
                 case Config.Protocol.DongleVer03:

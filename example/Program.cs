@@ -1,0 +1,279 @@
+// The example: a console front end doing the macOS app's part (MainClass, AppDelegate, Mac.Target)
+// with printed views and stdin in place of AppKit, on the simulated devices of stubs/Device.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+
+namespace LannoVel.Example
+{
+	/// <summary>
+	/// The view every view model is given; it prints what the view model tells it.
+	/// </summary>
+	public class ConsoleView : IView
+	{
+		public bool DownloadBusy { set => Console.WriteLine(value ? "  (busy)" : "  (done)"); }
+		public void WillChangeValue(string propertyName) { }
+		public void DidChangeValue(string propertyName) => Console.WriteLine($"  {propertyName} changed");
+	}
+
+	/// <summary>
+	/// The platform class. Calls run in place on the calling thread; a question asked off the
+	/// stdin thread is answered by the next line Main reads.
+	/// </summary>
+	public class Target : LannoVel.Target
+	{
+		internal static TaskCompletionSource<string> answer;
+
+		public readonly List<Simulated.SimulatedDevice> devices = new List<Simulated.SimulatedDevice> { new Simulated.PrimeBLE() };
+
+		public Target() : base(PlatformType.MFP)
+		{
+		}
+
+		public override string CompanyName => "Dalmeren AB";
+		public override string AppName => "MT Keys";
+		public override Version Version => new Version(2, 12, 206);
+		public override string ClipBoard { set { } }
+
+		public override void CallInMainThread(Action func, Action final = null)
+		{
+			try
+			{
+				func();
+			}
+			finally
+			{
+				final?.Invoke();
+			}
+		}
+
+		/// <summary>
+		/// The delay is in seconds, as on the Mac; the result of func is ignored.
+		/// </summary>
+		public override void OneTimeTimer(int delay, Func<bool> func)
+		{
+			Task.Delay(delay * 1000).ContinueWith(_ =>
+			{
+				try
+				{
+					CallInMainThread(() => func());
+				}
+				catch (System.Exception ex)
+				{
+					Console.WriteLine(ex);
+				}
+			});
+		}
+
+		public override void Started()
+		{
+			EventHandler.OnHidConnectionStateChange("Started");
+		}
+
+		/// <summary>
+		/// The plugged devices of the vendor id the Mac enumerates (3364).
+		/// </summary>
+		public override IEnumerable HidDevices
+		{
+			get
+			{
+				lock (devices)
+					return devices.Where(d => d.Plugged && d.VID == 3364).ToList();
+			}
+		}
+
+		/// <summary>
+		/// Plugs or pulls out every simulated device, then raises the event as the Mac does on a
+		/// USB change: after any change still being handled.
+		/// </summary>
+		public void SetPlugged(bool plugged)
+		{
+			lock (devices)
+				foreach (var d in devices)
+					d.Plugged = plugged;
+			while (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange))) Thread.Sleep(500);
+			EventHandler.OnHidConnectionStateChange("HandleHidDeviceConnections");
+		}
+
+		/// <summary>
+		/// Any answer from the download server counts as online.
+		/// </summary>
+		public override bool HasInternet
+		{
+			get
+			{
+				try
+				{
+					using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) })
+					using (client.GetAsync(Config.URL.Base).Result)
+						return true;
+				}
+				catch
+				{
+					return false;
+				}
+			}
+		}
+
+		static string Ask(string prompt)
+		{
+			Console.WriteLine(prompt);
+			if (InGuiThread)
+				return Console.ReadLine();
+			var tcs = new TaskCompletionSource<string>();
+			answer = tcs;
+			return tcs.Task.Result;
+		}
+
+		static object AskPath(string prompt)
+		{
+			var path = Ask(prompt);
+			return string.IsNullOrWhiteSpace(path) ? null : path.Trim();
+		}
+
+		public override Task<object> PickLoadFile() => Task.FromResult(AskPath("File to load (empty to cancel):"));
+		public override Task<object> PickSaveFile(string suggested) => Task.FromResult(AskPath($"File to save, e.g. {suggested} (empty to cancel):"));
+		public override Task<object> PickDesktopSaveFile(string suggested) => PickSaveFile(suggested);
+
+		public override Task<T> Read<T>(object file)
+		{
+			using (var r = new StreamReader((string)file))
+				return Task.FromResult((T)new XmlSerializer(typeof(T)).Deserialize(r));
+		}
+
+		public override void Write<T>(object file, T obj)
+		{
+			using (var w = new StreamWriter((string)file))
+				new XmlSerializer(typeof(T)).Serialize(w, obj);
+		}
+
+		public override void SaveTraceData(object file)
+		{
+			File.WriteAllBytes((string)file, GetDump());
+		}
+
+		public override string GetString(string tag) => null;
+
+		public override void OpenURL(string cmd) => Console.WriteLine($"Open URL: {tr.Get(cmd)}");
+
+		public override void MessageBox(string cap, string msg) => Console.WriteLine($"[{tr.Get(cap)}] {tr.Get(msg)}");
+
+		public override void MessageBoxTranslated(string cap, List<(string tag, string text)> content, string ok)
+		{
+			Console.WriteLine($"[{tr.Get(cap)}] {string.Concat(content.Select(c => c.text))}");
+		}
+
+		public override void MessageBoxTranslated(string cap, List<(string tag, string text)> content, string yes, string no, Action func)
+		{
+			var a = Ask($"[{cap}] {string.Concat(content.Select(c => c.text))} ({yes}/{no})");
+			if (a != null && (a.Trim() == yes || a.Trim().StartsWith("y", StringComparison.OrdinalIgnoreCase)))
+				func();
+		}
+
+		public override void MessageYesNoBox(string cap, string txt, Action func)
+		{
+			var content = new List<(string, string)> { ("Text", tr.Get(txt)) };
+			MessageBoxTranslated(tr.Get(cap), content, tr.Get("Yes.Content"), tr.Get("No.Content"), func);
+		}
+
+		public override void Quit() => Environment.Exit(0);
+
+		public override void PrintSystemInformation()
+		{
+		}
+
+		public override IView GetDeviceView(ViewModel.Device dev) => dev.View;
+
+		public override void SetViewNoDevice()
+		{
+			var vm = new ViewModel.NoDevice();
+			vm.View = new ConsoleView();
+			Console.WriteLine("== No device ==");
+		}
+
+		/// <summary>
+		/// A bad device shows the same screen as no device, as on the Mac.
+		/// </summary>
+		public override void SetViewBadDevice(Model.Dalmeren.Device mt)
+		{
+			var vm = new ViewModel.NoDevice();
+			vm.View = new ConsoleView();
+			Console.WriteLine($"== No device (bad device {mt}) ==");
+		}
+
+		public override void SetViewDeviceSelector()
+		{
+			var sec = Model.Dalmeren.Device.Devices[Model.Device.Class.Device].GetEnumerator();
+			sec.MoveNext();
+			SetViewDevice(sec.Current.Value);
+		}
+
+		public override void SetViewBootloader(Model.Dalmeren.Device mt)
+		{
+			var vm = new ViewModel.Bootloader(mt);
+			vm.View = new ConsoleView();
+			vm.InitializeComponent();
+			Console.WriteLine($"== Bootloader: {mt} ==");
+		}
+
+		public override void SetViewDevice(Model.Dalmeren.Device mt)
+		{
+			var vm = new ViewModel.Device(mt);
+			vm.View = new ConsoleView();
+			vm.InitializeComponent();
+			Console.WriteLine($"== Device: {mt.Name} ==");
+			Console.WriteLine($"  Serial:   {mt.Serial}");
+			Console.WriteLine($"  Firmware: {mt.Data.master.version}" + (mt.HW.MT_HAS_CO_PROCESSOR ? $" (secondary {mt.Data.slave.version})" : ""));
+			Console.WriteLine($"  Hardware: rev {(mt.HW.Revision >> 4) & 0xf}.{mt.HW.Revision & 0xf} (id {mt.Data.revision.hw:x02})");
+			Console.WriteLine($"  Profile:  {vm.SelectedProfile?.Name}");
+			foreach (var button in mt.FW.Actions.Keys)
+				Console.WriteLine($"  {button,-22} {vm.GetButtonStringFromButtonName(button)}");
+		}
+
+		public override void SetViewDongle(Model.Dalmeren.Device mt)
+		{
+			var vm = new ViewModel.Base(mt);
+			vm.View = new ConsoleView();
+			vm.InitializeComponent();
+			Console.WriteLine($"== Dongle: {mt.Name} {mt.Serial} ==");
+		}
+	}
+
+	static class Program
+	{
+		/// <summary>
+		/// Each line read is a menu command, except "plug" and "unplug", and except a line that
+		/// answers a question asked off this thread.
+		/// </summary>
+		static void Main(string[] args)
+		{
+			LannoVel.Target.Platform = LannoVel.Target.PlatformType.MFP;
+			Config.Application.Initialize(args);
+			var target = new Target();
+			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SaveTraceToFile, Save, Reload, Restore, Quit, ...; plug, unplug");
+
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				var pending = Interlocked.Exchange(ref Target.answer, null);
+				if (pending != null)
+				{
+					pending.SetResult(line);
+					continue;
+				}
+				var cmd = line.Trim();
+				if (cmd == "plug" || cmd == "unplug")
+					target.SetPlugged(cmd == "plug");
+				else if (cmd.Length != 0)
+					target.CallInMainThread(() => ViewModel.NoDevice.ViewModel.ProcessCommand(cmd));
+			}
+			Interlocked.Exchange(ref Target.answer, null)?.SetResult(null);
+		}
+	}
+}

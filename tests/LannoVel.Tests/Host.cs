@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Threading;
+using LannoVel.Simulated;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LannoVel.Tests
+{
+    /// <summary>
+    /// The one example host of the test run (the core allows one Target a process), started as
+    /// the example's Main starts it, with its files in a folder of its own.
+    /// </summary>
+    public static class Host
+    {
+        public static readonly string DataDir = Path.Combine(Path.GetTempPath(), "lannovel-tests-" + Guid.NewGuid().ToString("N"));
+        public static Example.Target Target { get; }
+
+        static Host()
+        {
+            Directory.CreateDirectory(DataDir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataDir);
+            LannoVel.Target.Platform = LannoVel.Target.PlatformType.MFP;
+            Config.Application.Initialize(new[] { "/no-download" });
+            Target = new Example.Target();
+            // The first view is set from a one-time timer after the constructor.
+            for (int i = 0; i < 100 && ViewModel.NoDevice.ViewModel == null; i++)
+                Thread.Sleep(100);
+            while (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange)))
+                Thread.Sleep(100);
+        }
+
+        /// <summary>
+        /// Replaces the connected devices and raises the connection event, as a USB change does.
+        /// </summary>
+        public static void Connect(params SimulatedDevice[] devices)
+        {
+            lock (Target.devices)
+            {
+                Target.devices.Clear();
+                Target.devices.AddRange(devices);
+            }
+            EventHandler.OnHidConnectionStateChange("test");
+        }
+
+        public static ViewModel.Device DeviceView => ViewModel.NoDevice.ViewModel as ViewModel.Device;
+    }
+}
