@@ -3,7 +3,6 @@ using CoreAnimation;
 using CoreGraphics;
 using Foundation;
 using System;
-using LannoVel.Properties;
 
 namespace LannoVel.Mac
 {

@@ -14,7 +14,7 @@ namespace LannoVel.Mac {
         // registered in the parent's animation map under its name.
         Target.DoIter(View, (DeviceImageButton btn) => {
           btn.Parent = Parent;
-          btn.Activated += new EventHandler(ButtonClick);
+          btn.Activated += new System.EventHandler(ButtonClick);
           var overlayName = btn.Name;
           switch (overlayName) {
             case "DeviceURL":

@@ -133,14 +133,14 @@ namespace LannoVel.Mac
             new ProfilesComboBoxWrapper() { ViewModel = this.ViewModel, Owner = this.AppBarProfileComboBox }.Initialize();
 
             (this.EndSwitchDetectionComboBox as LannoVel.Mac.ComboBoxWrapper).Parent = this;
-            (this.EndSwitchDetectionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.MT_SCROLL_SOFT.ToString();
+            (this.EndSwitchDetectionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.mt_button_scroll.ToString();
 
             (this.EdgeScrollFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Parent = this;
-            (this.EdgeScrollFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.MT_SCROLL_SOFT.ToString();
+            (this.EdgeScrollFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.mt_button_scroll.ToString();
             this.ComboAnimations.Add((this.EdgeScrollFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name, (IAnimation)this.EdgeScrollFunctionComboBox);
 
             (this.OpticsMouseClickFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Parent = this;
-            (this.OpticsMouseClickFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.MT_MOUSE_CLICK.ToString();
+            (this.OpticsMouseClickFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name = mt_button_names_t.mt_button_click.ToString();
             this.ComboAnimations.Add((this.OpticsMouseClickFunctionComboBox as LannoVel.Mac.ComboBoxWrapper).Name, (IAnimation)this.OpticsMouseClickFunctionComboBox);
 
             // The wheel combo box is named after the device's wheel button only when a wheel
@@ -210,7 +210,7 @@ namespace LannoVel.Mac
 
             if (this.ViewModel.MT.HW.MT_HAS_END_SWITCHES)
             {
-                var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.MT_SWITCH_SCREEN];
+                var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.mt_button_fork_right];
                 this.CreateComboBoxController(this.EndSwitchDetectionComboBox, config);
             }
 
@@ -231,7 +231,7 @@ namespace LannoVel.Mac
                 {
                     if (this.ViewModel.MT.HW.MT_HAS_SOFT_SCROLL)
                     {
-                        var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.MT_SCROLL_SOFT];
+                        var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.mt_button_scroll];
                         this.CreateComboBoxController(this.EdgeScrollFunctionComboBox, config);
                     }
                     else
@@ -254,7 +254,7 @@ namespace LannoVel.Mac
                     var scanCode = this.ViewModel.MT.FW.OverloadableKeys[i];
                     // Key names are consecutive enum values starting at MT_HID_CODE_First, so key
                     // i maps to the i-th name after it.
-                    var name = mt_button_names_t.MT_HID_CODE_First + i;
+                    var name = mt_button_names_t.mt_button_kbd_map_0 + i;
                     // Keys are split across two grids: the first half (rounded up) go to group
                     // one, the rest to group two, each indexed from row 0. Example: 11 keys gives
                     // countDiv2 = 6, so keys 0-5 fill rows 0-5 of group one and keys 6-10 fill
@@ -307,7 +307,7 @@ namespace LannoVel.Mac
 
                 if (this.ViewModel.MT.FW.MT_HAS_NEW_CONFIG_TYPE)
                 {
-                    var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.MT_MOUSE_CLICK];
+                    var config = this.ViewModel.MT.FW.Actions[mt_button_names_t.mt_button_click];
                     this.CreateComboBoxController(this.OpticsMouseClickFunctionComboBox, config);
                 }
 
@@ -432,19 +432,19 @@ namespace LannoVel.Mac
 
         private void ProcessSwitchScreen()
         {
-            this.CreateOrDeletePivot(ProgramType.Type31SwitchScreen);
+            this.CreateOrDeletePivot(ProgramType.program_type_switch_screen);
         }
 
         private void ProcessShiftKeys()
         {
             this.PivotItemShiftFunction.Label = Resources.PivotItemShiftFunctions_Text;
-            var pivot = this.CreateOrDeletePivot(ProgramType.Type23ShiftFunction);
+            var pivot = this.CreateOrDeletePivot(ProgramType.program_type_shift_functions);
             if (pivot == null)
                 return;
 
             // update shift keys
             var config = this.ViewModel.SelectedProfile.Configuration;
-            var button = mt_button_names_t.MT_BUTTON_1;
+            var button = mt_button_names_t.mt_button_1;
             // Each NSBox in the shift tab stands for one button, in order from MT_BUTTON_1; the
             // counter advances once per box, whether or not that box is shown.
             Target.DoIter<NSBox>(this.sf.View, (elem) =>
@@ -453,7 +453,7 @@ namespace LannoVel.Mac
                 elem.Title = string.Format(Target.Instance.GetString("ShiftFunctionButtonName"), (int)current);
 
                 // initialize visibility
-                var enable = config.buttons.ContainsKey(current) && config.buttons[current].type == ProgramType.Type23ShiftFunction;
+                var enable = config.buttons.ContainsKey(current) && config.buttons[current].type == ProgramType.program_type_shift_functions;
                 elem.Hidden = !enable;
                 if (!enable)
                     return;
@@ -484,10 +484,10 @@ namespace LannoVel.Mac
             switch (action)
             {
                 case "ShortCut":
-                    if (!ViewModel.CanChangeAction(ac.Name, ProgramType.Type17ShortCut))
+                    if (!ViewModel.CanChangeAction(ac.Name, ProgramType.program_type_short_cut))
                         return false;
 
-                    if (current.type == ProgramType.Type17ShortCut)
+                    if (current.type == ProgramType.program_type_short_cut)
                     {
                         ShortCutDialog.Modifiers = current.Mods;
                         ShortCutDialog.ScanCode = current.Char;
@@ -497,14 +497,14 @@ namespace LannoVel.Mac
                     if (! await ShortCutDialog.tcs.Task)
                         return false;
                     // A shortcut with neither modifier nor key is treated as no change.
-                    if (ShortCutDialog.Modifiers == 0 && ShortCutDialog.ScanCode == Model.HID.ScanCode.None)
+                    if (ShortCutDialog.Modifiers == 0 && ShortCutDialog.ScanCode == Model.HID.ScanCode.NO_EVENT)
                         return false;
 
                     ac.Action = ButtonRepresentation.get_program_type_short_cut(ShortCutDialog.Modifiers, ShortCutDialog.ScanCode);
                     break;
 
                 case "TextString":
-                    if (!ViewModel.CanChangeAction(ac.Name, ProgramType.Type18TextString))
+                    if (!ViewModel.CanChangeAction(ac.Name, ProgramType.program_type_text_string))
                         return false;
 
                     var free_length = ViewModel.GetFreeStringSpace(ac.Name);
@@ -516,7 +516,7 @@ namespace LannoVel.Mac
                         return false;
                     }
 
-                    TextStringDialog.String = current.type == ProgramType.Type18TextString ? current.String : "";
+                    TextStringDialog.String = current.type == ProgramType.program_type_text_string ? current.String : "";
                     TextStringDialog.ViewModel = ViewModel;
                     TextStringDialog.Name = ac.Name;
                     // The dialog is capped at the space still free for this button.

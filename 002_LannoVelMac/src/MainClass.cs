@@ -11,7 +11,7 @@ namespace LannoVel.Mac
 		{
 			AppKit.NSApplication.Init ();
 			// The platform type is set before Initialize so shared code sees it from the start.
-			Target.Platform = Target.PlatformType.mono_mac;
+			Target.Platform = Target.PlatformType.MacOS;
 			var arg = LannoVel.Config.Application.Initialize(args).ToArray();
 			try   
 			{

@@ -4,7 +4,6 @@ using System;
 using System.Threading.Tasks;
 using LannoVel.Model;
 using LannoVel.Mac.Wrappers;
-using LannoVel.Mac.Properties;
 
 namespace LannoVel.Mac
 {

@@ -34,7 +34,7 @@ namespace LannoVel.Mac
 		readonly int enumerating;						// Enumeration ongoing counter
 		bool pending = false;							// Sequesce competion flag
 
-		public Target() : base(PlatformType.mono_mac)
+		public Target() : base(PlatformType.MacOS)
 		{
 			var i = new Image();
 			tr = new LannoVel.Mac.Wrappers.Translation();
@@ -254,6 +254,18 @@ namespace LannoVel.Mac
 			}
 		}
 
+		public override Task<object> PickDesktopSaveFile(string suggested)
+		{
+			// Opens on the Desktop with the suggested name; on cancel the task holds null.
+			var picker = new NSSavePanel();
+			picker.CanCreateDirectories = true;
+			picker.DirectoryUrl = NSUrl.FromFilename(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+			picker.NameFieldStringValue = suggested;
+			var ret = new TaskCompletionSource<object>();
+			ret.SetResult(picker.RunModal() == 1 ? picker.Url : null);
+			return ret.Task;
+		}
+
 		override public void OpenURL(string cmd)
 		{
 			// The command is a translation key whose text is the URL to open.
@@ -395,6 +407,14 @@ namespace LannoVel.Mac
 			vm.InitializeComponent();
 		}
 
+		/// <summary>
+		/// The device view is the one SetViewDevice gave the view model.
+		/// </summary>
+		override public IView GetDeviceView(LannoVel.ViewModel.Device dev)
+		{
+			return dev.View;
+		}
+
 		override public void SetViewDongle(LannoVel.Model.Dalmeren.Device mt)
 		{
 			var vm = new LannoVel.ViewModel.Base(mt);
@@ -414,6 +434,7 @@ namespace LannoVel.Mac
 
 		override public void SaveTraceData(object file)
 		{
+			File.WriteAllBytes((file as NSUrl).Path, GetDump());
 		}
 
 		override public void Quit()

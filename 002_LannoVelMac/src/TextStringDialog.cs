@@ -30,7 +30,7 @@ namespace LannoVel.Mac
         /// before showing it.
         /// </summary>
         public static string String;
-        public static Device ViewModel;
+        public static LannoVel.ViewModel.Device ViewModel;
         public static mt_button_names_t Name;
         /// <summary>
         /// Limit in units returned by GetStringLength, not necessarily characters.

@@ -124,7 +124,15 @@ namespace LannoVel.Mac
 		byte[] IHID.Read()
 		{
 			if (Dev == null) throw new LannoVel.Exception.Device.NotConnected("Not connected in USB Read");
-			return Stream.Read();
+			try
+			{
+				return Stream.Read();
+			}
+			catch (TimeoutException e)
+			{
+				// The core retries on its own ReadTimeout.
+				throw new LannoVel.Exception.Device.ReadTimeout(e.Message);
+			}
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using Foundation;
 using AppKit;
 using LannoVel.Mac.Wrappers;
-using LannoVel.Properties;
 
 namespace LannoVel.Mac.Wrappers
 {
