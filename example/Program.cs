@@ -71,8 +71,17 @@ namespace LannoVel.Example
 			});
 		}
 
+		/// <summary>
+		/// A device that drops off the bus or comes back by itself (a reset, its bootloader) raises
+		/// the event as the Mac's device list does.
+		/// </summary>
 		public override void Started()
 		{
+			Simulated.Bus.Changed += (s, e) =>
+			{
+				while (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange))) Thread.Sleep(500);
+				EventHandler.OnHidConnectionStateChange("HandleHidDeviceConnections");
+			};
 			EventHandler.OnHidConnectionStateChange("Started");
 		}
 
@@ -158,7 +167,16 @@ namespace LannoVel.Example
 			File.WriteAllBytes((string)file, GetDump());
 		}
 
-		public override string GetString(string tag) => null;
+		/// <summary>
+		/// The menu's URLs as the Mac string resources give them; tr.Get gives the key for the rest.
+		/// </summary>
+		static readonly Dictionary<string, string> strings = new Dictionary<string, string>
+		{
+			["URLhomepage"] = "http://www.vendor.example/",
+			["URLhelp"] = "http://www.vendor.example/help/",
+		};
+
+		public override string GetString(string tag) => strings.TryGetValue(tag, out var s) ? s : null;
 
 		public override void OpenURL(string cmd) => Console.WriteLine($"Open URL: {tr.Get(cmd)}");
 
@@ -220,6 +238,16 @@ namespace LannoVel.Example
 			vm.View = new ConsoleView();
 			vm.InitializeComponent();
 			Console.WriteLine($"== Bootloader: {mt} ==");
+			// As the Mac's install screen: the phases the device's state asks for, then the install
+			// on a thread of its own; each finished phase is printed.
+			Model.Bootloader.Firmware.AddMissingPhases(vm);
+			var shown = -1;
+			var progress = new Progress<double>(v =>
+			{
+				if (v >= 1 && shown != Config.Device.Upgrade.CurrentPhase)
+					Console.WriteLine($"  phase {(shown = Config.Device.Upgrade.CurrentPhase) + 1} of {Config.Device.Upgrade.TotalPhases} done");
+			});
+			new Thread(() => vm.DoInstall(progress)).Start();
 		}
 
 		public override void SetViewDevice(Model.Dalmeren.Device mt)
@@ -234,6 +262,11 @@ namespace LannoVel.Example
 			Console.WriteLine($"  Profile:  {vm.SelectedProfile?.Name}");
 			foreach (var button in mt.FW.Actions.Keys)
 				Console.WriteLine($"  {button,-22} {vm.GetButtonStringFromButtonName(button)}");
+			if (mt.HW.MT_HAS_KEYBOARD)
+			{
+				var kb = vm.SelectedProfile.Configuration.keyboard;
+				Console.WriteLine($"  Keys:     {string.Join(" ", kb.remap.Where(k => k != 0))}; activation {Model.HID.GetSpecialModifiersString(kb.modifiers)}; swap F-keys {vm.SettingsSwapFunctionKeys}");
+			}
 		}
 
 		public override void SetViewDongle(Model.Dalmeren.Device mt)
@@ -254,8 +287,17 @@ namespace LannoVel.Example
 		static void Main(string[] args)
 		{
 			LannoVel.Target.Platform = LannoVel.Target.PlatformType.MFP;
-			Config.Application.Initialize(args);
+			var rest = Config.Application.Initialize(args);
 			var target = new Target();
+			// Class names of stubs/Device (e.g. LegacyMouse FlexibleDongle) plug in those devices,
+			// each as its constructor's defaults make it, in place of the mouse.
+			var named = rest.Select(n => typeof(Simulated.SimulatedDevice).Assembly.GetType("LannoVel.Simulated." + n)).Where(t => t != null).Select(t => t.GetConstructors()[0]).ToList();
+			if (named.Count != 0)
+				lock (target.devices)
+				{
+					target.devices.Clear();
+					target.devices.AddRange(named.Select(c => (Simulated.SimulatedDevice)c.Invoke(c.GetParameters().Select(p => p.DefaultValue).ToArray())));
+				}
 			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SaveTraceToFile, Save, Reload, Restore, Quit, ...; plug, unplug");
 
 			string line;
@@ -270,10 +312,64 @@ namespace LannoVel.Example
 				var cmd = line.Trim();
 				if (cmd == "plug" || cmd == "unplug")
 					target.SetPlugged(cmd == "plug");
+				else if (cmd.StartsWith("Profile") && ViewModel.NoDevice.ViewModel is ViewModel.Device device)
+					target.CallInMainThread(() => ProfileButton(device, cmd));
+				else if (cmd.StartsWith("Button ") && ViewModel.NoDevice.ViewModel is ViewModel.Device buttons)
+					target.CallInMainThread(() => ButtonMenu(buttons, cmd));
 				else if (cmd.Length != 0)
 					target.CallInMainThread(() => ViewModel.NoDevice.ViewModel.ProcessCommand(cmd));
 			}
 			Interlocked.Exchange(ref Target.answer, null)?.SetResult(null);
+		}
+
+		/// <summary>
+		/// A button's menu as the Mac's device view picks an item of it, e.g. "Button mt_button_7
+		/// MediaButton PlayPause"; a refused change is told by a message box.
+		/// </summary>
+		static void ButtonMenu(ViewModel.Device vm, string cmd)
+		{
+			var words = cmd.Split(new[] { ' ' }, 3);
+			var name = (Firmware.mt_button_names_t)Enum.Parse(typeof(Firmware.mt_button_names_t), words[1]);
+			new ViewModel.NormalActionContext(vm, vm.MT.FW.Actions[name]).SetButtonFunction(words[2]);
+			Console.WriteLine($"  {name,-22} {vm.GetButtonStringFromButtonName(name)}" + (vm.ConfigurationDirty ? " (unsaved)" : ""));
+		}
+
+		/// <summary>
+		/// The profile bar as the Mac's DeviceViewController and its profile dialogs use it:
+		/// "ProfileSelect n" (the combo box), "ProfileAdd name", "ProfileRename name" (an empty name is
+		/// refused), "ProfileDelete", "ProfileExport" and "ProfileImport" (every listed profile chosen).
+		/// </summary>
+		static async void ProfileButton(ViewModel.Device vm, string cmd)
+		{
+			var name = cmd.Contains(' ') ? cmd.Substring(cmd.IndexOf(' ') + 1).Trim() : "";
+			switch (cmd.Split(' ')[0])
+			{
+				case "ProfileSelect":
+					vm.SelectedProfile = vm.ProfileCollection[int.Parse(name)];
+					break;
+				case "ProfileAdd":
+				case "ProfileRename":
+					var add = cmd.StartsWith("ProfileAdd");
+					if (name.Length == 0)
+						Target.Instance.MessageBox(add ? "AppBarCreateProfileCaption" : "AppBarRenameProfileCaption", add ? "AppBarCreateProfileEmpty" : "AppBarRenameProfileEmpty");
+					else if (add)
+						vm.AddProfile(name);
+					else
+						vm.RenameProfile(name);
+					break;
+				case "ProfileDelete":
+					vm.DeleteProfile();
+					break;
+				case "ProfileExport":
+					vm.ExportProfiles(vm.ProfileCollection);
+					break;
+				case "ProfileImport":
+					await vm.ImportProfiles();
+					foreach (var p in vm.ImportProfileCollection.ToList())
+						vm.AddProfile(p);
+					break;
+			}
+			Console.WriteLine("  Profiles: " + string.Join(", ", vm.ProfileCollection.Select(p => (p == vm.SelectedProfile ? "*" : "") + p.Name)) + (vm.NeedSaving ? " (unsaved)" : ""));
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace LannoVel.Simulated
 	/// copy of the EEPROM; commit stores it and a software reset reloads it from the stored image.
 	/// Device data is built on each request from the fields below and the stored image's CRC.
 	/// </summary>
-	public class PrimeBLE : SimulatedDevice
+	public partial class PrimeBLE : SimulatedDevice
 	{
 		const int PacketSize = 0x40;
 
@@ -88,11 +88,12 @@ namespace LannoVel.Simulated
 		}
 
 		/// <summary>
-		/// A configuration written into an mt_eeprom_t by the core's own Ver42 encoder.
+		/// A configuration written into an mt_eeprom_t by the core's own Ver42 encoder, sized by fw
+		/// (by default this mouse's firmware).
 		/// </summary>
-		public static byte[] ImageOf(Configuration config)
+		public static byte[] ImageOf(Configuration config, Model.Device.FirmwareCharacteristics fw = null)
 		{
-			var fw = Model.Hardware.PrimeBLE.FW[0];
+			fw = fw ?? Model.Hardware.PrimeBLE.FW[0];
 			IEeprom image = new Firmware.C.Ver42.mt_eeprom_t();
 			Firmware.Ver42.Base.ConvertToEEPROM(image, config, fw);
 			return image.GetEEPROM(Enumerable.Repeat((byte)0xff, fw.EEPROM.Size).ToArray(), true);
@@ -100,6 +101,8 @@ namespace LannoVel.Simulated
 
 		protected override byte[] Answer(byte[] request)
 		{
+			if (AnswerBootloader(request, out var answer))
+				return answer;
 			var reply = new byte[PacketSize + 1];
 			int addr = request[2] << 8 | request[3];
 			switch (request[1])
@@ -144,10 +147,10 @@ namespace LannoVel.Simulated
 		/// block at 12 (the xmega32a4u layout of co_processor_version_t) take the place of
 		/// boot_info.
 		/// </summary>
-		byte[] DeviceData()
+		protected virtual byte[] DeviceData()
 		{
 			var data = new byte[Offsets.bootloader_device_data_t_size];
-			new hardware_version_t(PID, Revision).GetBytes().CopyTo(data, Offsets.bootloader_device_data_t_hw_version);
+			new hardware_version_t(HardwareId, Revision).GetBytes().CopyTo(data, Offsets.bootloader_device_data_t_hw_version);
 			data[Offsets.bootloader_device_data_t_fw_version] = Version.patch;
 			data[Offsets.bootloader_device_data_t_fw_version + 1] = (byte)(Version.major << 4 | Version.minor);
 			BitConverter.GetBytes(FirmwareCrc).CopyTo(data, Offsets.bootloader_device_data_t_fw_version + 2);

@@ -19,16 +19,22 @@ namespace LannoVel.Tests
 
         static Host()
         {
+            // The core blocks pool threads while it waits on devices and downloads; more threads at
+            // hand keep the stand-in server and HttpClient answering meanwhile.
+            ThreadPool.SetMinThreads(32, 32);
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataDir);
             LannoVel.Target.Platform = LannoVel.Target.PlatformType.MFP;
             Config.Application.Initialize(new[] { "/no-download" });
             Target = new Example.Target();
-            // The first view is set from a one-time timer after the constructor.
+            Target.devices.Clear();
+            // The first view is set, and the devices looked for, from a one-time timer after the
+            // constructor.
             for (int i = 0; i < 100 && ViewModel.NoDevice.ViewModel == null; i++)
                 Thread.Sleep(100);
+            Thread.Sleep(200);
             while (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange)))
-                Thread.Sleep(100);
+                Thread.Sleep(50);
         }
 
         /// <summary>
@@ -41,9 +47,23 @@ namespace LannoVel.Tests
                 Target.devices.Clear();
                 Target.devices.AddRange(devices);
             }
+            // A change raised while one is handled is dropped, as on the Mac.
+            while (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange)))
+                Thread.Sleep(50);
             EventHandler.OnHidConnectionStateChange("test");
         }
 
         public static ViewModel.Device DeviceView => ViewModel.NoDevice.ViewModel as ViewModel.Device;
+    }
+
+    /// <summary>
+    /// A view that tells when the view model's busy work (a save or a download) has ended.
+    /// </summary>
+    public class BusyView : IView
+    {
+        public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+        public bool DownloadBusy { set { if (!value) Done.Set(); } }
+        public void WillChangeValue(string propertyName) { }
+        public void DidChangeValue(string propertyName) { }
     }
 }

@@ -33,6 +33,22 @@ namespace LannoVel.Model
 			public VerSerializableDictionary() { }
 		}
 
+		/// <summary>
+		/// One revision's record in the firmware table: a Meta per processor, each field named after
+		/// its Architecture member, as GetVersionData looks them up. A processor the record leaves
+		/// out keeps an empty Meta, whose missing crc GetVersionData reports.
+		/// </summary>
+		[XmlType( TypeName = "version" )]
+		public class Version
+		{
+			public Meta undefined = new Meta();
+			public Meta xmega32a4u = new Meta();
+			public Meta cy8c4127bl473 = new Meta();
+			public Meta cy8c4128bl573 = new Meta();
+			public Meta stm32wb55cc = new Meta();
+			public Meta dongle = new Meta();
+		}
+
 		[XmlType( TypeName = "VersionTable" )]
 		public class Versions : LannoVel.Meta.Versions<VerSerializableDictionary, Versions>, IVersions
         {
@@ -283,7 +299,7 @@ namespace LannoVel.Model
 
 			public static void DeleteFirmwareFile( string crc)
             {
-				FileIO.Delete( crc + ".xml" );
+				FileIO.Delete( Config.Dir.Firmware + "/" + crc + ".xml" );
             }
 
 			private static void VerifyFirmware( Firmware fw, LannoVel.Model.Device.Architecture arch, uint crc )

@@ -1062,6 +1062,8 @@ namespace LannoVel.ViewModel
 				switch (dev.FW.Protocol) {
 				case Model.Device.Protocol.BootloaderVer01:
 				case Model.Device.Protocol.BootloaderVer02:
+				case Model.Device.Protocol.DeviceVer41:
+				case Model.Device.Protocol.DeviceVer42:
 					dev.ReadMetaData();
 					break;
 				case Model.Device.Protocol.BootloaderVer26:
@@ -1113,9 +1115,11 @@ namespace LannoVel.ViewModel
 						throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Hardware revsion does not match stored data {0} <> {1}", dev.Data.revision.rev, dev.HW.Revision));
 					}
 					break;
-				// Ver26 bootloaders skip the firmware and hardware revision lookup, so HW and
-				// Configuration stay as they were.
+				// Ver26 and 4.x bootloaders skip the firmware and hardware revision lookup, so HW
+				// (from ReadMetaData) and Configuration stay as they were.
 				case Model.Device.Protocol.BootloaderVer26:
+				case Model.Device.Protocol.DeviceVer41:
+				case Model.Device.Protocol.DeviceVer42:
 					break;
 				default:
 					throw new LannoVel.Exception.Configuration.InvalidProtocol(string.Format("Uknown bootloader protocol {0}", dev.FW.Protocol));
@@ -1274,9 +1278,9 @@ namespace LannoVel.ViewModel
 				}
 				break;
 			// With several devices, the order is: any bootloader first, then a device in slave
-			// boot or under a pending upgrade, then the current selection unless it is a tester or
-			// bootloader. After that a single Device is auto-selected, and otherwise the selector
-			// is shown.
+			// boot or under a pending upgrade, then the current selection unless it is a tester,
+			// bootloader or dongle. After that a single Device is auto-selected, and otherwise the
+			// selector is shown.
 			default:
 				if (Model.Dalmeren.Device.Devices[Model.Device.Class.Bootloader].Count != 0) {
 					var bootloader_t = Model.Dalmeren.Device.Devices[Model.Device.Class.Bootloader].ElementAt(0).Value;
@@ -1293,7 +1297,7 @@ namespace LannoVel.ViewModel
 							return;
 						}
 					}
-					if (Model.Dalmeren.Device.Selected != null && Model.Dalmeren.Device.Selected.Class != Model.Device.Class.Tester && Model.Dalmeren.Device.Selected.Class != Model.Device.Class.Bootloader) {
+					if (Model.Dalmeren.Device.Selected != null && Model.Dalmeren.Device.Selected.Class != Model.Device.Class.Tester && Model.Dalmeren.Device.Selected.Class != Model.Device.Class.Bootloader && Model.Dalmeren.Device.Selected.Class != Model.Device.Class.Dongle) {
 						Target.Instance.SetViewDevice(Model.Dalmeren.Device.Selected);
 					} else {
 						if (Model.Dalmeren.Device.Devices[Model.Device.Class.Device].Count == 1) {

@@ -45,6 +45,8 @@ namespace LannoVel.ViewModel
             if (cfg.Name != mt_button_names_t.mt_button_undefined) return;
             
             cfg.Name = ViewModel.AllocateVirtualButton(RealName);
+            // None free: no pair is recorded, and the Action setter refuses the change.
+            if (cfg.Name == mt_button_names_t.mt_button_undefined) return;
             var action = ViewModel.GetAction(ownerButton);
             var index = action.From.IndexOf(realButton);
             // No existing pair for realButton, so append to both lists to keep them the same
@@ -95,7 +97,11 @@ namespace LannoVel.ViewModel
             {
                 // Allocate first so Name is a real virtual button when the action is added.
                 Allocate();
-                if (ViewModel.AddAction(Name, value))
+                if (Name == mt_button_names_t.mt_button_undefined)
+                {
+                    Target.Instance.MessageBox("CanChangeErrorCaption", "CanChangeErrorNoSpaceLeftOnDevice");
+                }
+                else if (ViewModel.AddAction(Name, value))
                 {
                     UpdateGUI(null, null);
                 }

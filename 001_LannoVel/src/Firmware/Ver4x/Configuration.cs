@@ -456,7 +456,8 @@ namespace LannoVel.Firmware.Ver4x
 				}
 			}
 
-			if (!foundLeft)
+			// A device without a click button (the keyboard) has no left click to keep.
+			if (!foundLeft && FW.Actions.ContainsKey(mt_button_names_t.mt_button_click))
 			{
 				return "CanChangeErrorNoLeftClick";
 			}

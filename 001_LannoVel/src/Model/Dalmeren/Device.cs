@@ -157,7 +157,6 @@ namespace LannoVel.Model.Dalmeren
                 case Config.Protocol.DeviceVer20:
                 case Config.Protocol.DeviceVer30:
                 case Config.Protocol.DeviceVer37:
-                case Config.Protocol.BootloaderVer26:
                 case Config.Protocol.DongleVer03:
                 {
                     var (s, d) = Protocol.ReadMetaData(HID, FW);
@@ -165,8 +164,8 @@ namespace LannoVel.Model.Dalmeren
                     Serial = s;
                     Data   = d;
 
-                    // Only the high nibble picks the hardware entry, so version 0x26 looks up
-                    // revision 0x20.
+                    // Only the high nibble picks the hardware entry, so dongle version 0x03 looks
+                    // up revision 0x00.
                     var rev = FW.Version & 0xf0;
 
                     if (!Meta.HW.ContainsKey(rev))
@@ -180,6 +179,7 @@ namespace LannoVel.Model.Dalmeren
                 case Config.Protocol.DeviceVer41:
                 case Config.Protocol.DeviceVer42:
                 case Config.Protocol.DeviceVer43:
+                case Config.Protocol.BootloaderVer26:
                 case Config.Protocol.DongleVer10:
                 {
                     var (s, d) = Protocol.ReadMetaData(HID, FW);

@@ -47,7 +47,7 @@ namespace LannoVel.Model.Default
 
 		static public Configuration GetDefault( Dalmeren.Device mt, Configuration config )
 		{
-			GetFile();
+			GetIndex();
 			foreach( (string rev, string ver) in GetPatterns( mt ))
 			{
 				string path = Config.Dir.Default + "/" + mt.Name + "-rev" + rev + "-ver" + ver + ".xml";
