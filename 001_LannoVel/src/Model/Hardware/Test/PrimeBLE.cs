@@ -31,7 +31,7 @@ namespace LannoVel.Model.Hardware.Test
         
         public static List<Device.HardwareCharacteristics> HW = new List<Device.HardwareCharacteristics>()
         {
-            new Rev(0)
+            new Rev(0x10)
         };
 
         /// <summary>
