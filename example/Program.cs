@@ -298,7 +298,7 @@ namespace LannoVel.Example
 					target.devices.Clear();
 					target.devices.AddRange(named.Select(c => (Simulated.SimulatedDevice)c.Invoke(c.GetParameters().Select(p => p.DefaultValue).ToArray())));
 				}
-			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SaveTraceToFile, Save, Reload, Restore, Quit, ...; plug, unplug");
+			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SelectDevice, SaveTraceToFile, Save, Reload, Restore, SaveProfiles, NewFirmware, Quit, ...; Button <button> <action>; ProfileSelect|ProfileAdd|ProfileRename|ProfileDelete|ProfileExport|ProfileImport; plug, unplug");
 
 			string line;
 			while ((line = Console.ReadLine()) != null)

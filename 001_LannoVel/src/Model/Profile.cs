@@ -1,7 +1,7 @@
 namespace LannoVel.Model
 {
     /// <summary>
-    /// Written for this build from its callers: a named device configuration as stored in the
+    /// A named device configuration as stored in the
     /// profile file. Equality stays by reference, so IndexOf and the selection find this object.
     /// </summary>
     public class Profile : ProfileBase

@@ -1,8 +1,7 @@
 namespace LannoVel.Model
 {
     /// <summary>
-    /// Written for this build from its callers: what a profile and a legacy profile share, the name
-    /// shown in the profile lists.
+    /// What a profile and a legacy profile share: the name shown in the profile lists.
     /// </summary>
     public class ProfileBase
     {

@@ -4,9 +4,9 @@ using System.Xml.Serialization;
 namespace LannoVel.Model
 {
     /// <summary>
-    /// Written for this build from its callers: the profiles of one device, raising CollectionChanged
-    /// on add and remove. The root differs from the legacy "ArrayOfProfile", so a legacy file fails
-    /// to load as this class and import falls back to LegacyProfileCollection.
+    /// The profiles of one device, raising CollectionChanged on add and remove. The root differs
+    /// from the legacy "ArrayOfProfile", so a legacy file fails to load as this class and import
+    /// falls back to LegacyProfileCollection.
     /// </summary>
     [XmlRoot("ProfileCollection")]
     public class ProfileCollection : ObservableCollection<Profile>
