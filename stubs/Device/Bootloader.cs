@@ -154,7 +154,6 @@ namespace LannoVel.Simulated
 			PID = pid;
 			Version = version;
 			Usages = usages;
-			Key = $"sim/{VID:x04}:{PID:x04}/{Serial}";
 		}
 
 		/// <summary>

@@ -23,7 +23,6 @@ namespace LannoVel.Simulated
 			Serial = serial;
 			Version = new version_t(1, 0, 4);
 			Usages.Add(0xffff0001);
-			Key = $"sim/{VID:x04}:{PID:x04}/{serial}";
 			RadioAddress = address;
 		}
 
@@ -61,7 +60,6 @@ namespace LannoVel.Simulated
 			Version = new version_t(0, 3, 2);
 			// Usage id 32 as the host asks for it on platforms other than UWP and macOS.
 			Usages.Add(0xff010020);
-			Key = $"sim/{VID:x04}:{PID:x04}/{serial}";
 			RadioAddress = address;
 		}
 

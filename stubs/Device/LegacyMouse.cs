@@ -44,7 +44,6 @@ namespace LannoVel.Simulated
 			Serial = serial;
 			Version = new version_t(1, 0, 7);
 			Usages.Add(0xffff0001);
-			Key = $"sim/{VID:x04}:{PID:x04}/{serial}";
 			RadioAddress = address;
 			this.eeprom = (eeprom ?? DefaultEeprom()).ToArray();
 		}

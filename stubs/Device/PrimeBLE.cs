@@ -56,7 +56,6 @@ namespace LannoVel.Simulated
 			Serial = serial;
 			Version = new version_t(4, 2, 30);
 			Usages.Add(0xffff0002);
-			Key = $"sim/{VID:x04}:{PID:x04}/{serial}";
 
 			this.eeprom = (eeprom ?? DefaultEeprom()).ToArray();
 			ram = this.eeprom.ToArray();

@@ -19,7 +19,10 @@ namespace LannoVel.Simulated
 		readonly Queue<byte[]> replies = new Queue<byte[]>();
 		bool open;
 
-		public string Key { get; set; }
+		/// <summary>
+		/// Follows the PID, so a device that enumerates anew (its bootloader) is a new key.
+		/// </summary>
+		public string Key => $"sim/{VID:x04}:{PID:x04}/{Serial}";
 		public LinkType Type { get; set; } = LinkType.USB;
 		public ushort VID { get; set; }
 		public ushort PID { get; set; }

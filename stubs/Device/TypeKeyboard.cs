@@ -29,7 +29,6 @@ namespace LannoVel.Simulated
 			PID = 0x0016;
 			Product = "Type Keyboard";
 			Revision = 0x40;
-			Key = $"sim/{VID:x04}:{PID:x04}/{serial}";
 		}
 
 		/// <summary>
