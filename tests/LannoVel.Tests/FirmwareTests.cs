@@ -78,10 +78,13 @@ namespace LannoVel.Tests
         static string Cached(Bootloader.Meta meta) => Config.Dir.Firmware + "/" + meta.CRC + ".xml";
 
         /// <summary>
-        /// The device view comes back once every phase is done and the mouse runs version.
+        /// The device view comes back once every phase is done and the mouse runs version; it is
+        /// published before it is filled, so it is read once the connection handler that set it has
+        /// ended (on the Mac both run on the main thread).
         /// </summary>
         static void WaitForApplication(Bootloader.Meta version) =>
-            WaitFor(() => Config.Device.Upgrade.Phases.Count == 0 && Host.DeviceView?.MT.Data.master.version.ToString() == version.version, "the mouse did not come back updated");
+            WaitFor(() => Config.Device.Upgrade.Phases.Count == 0 && Host.DeviceView?.MT.Data.master.version.ToString() == version.version
+                && !EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange)), "the mouse did not come back updated");
 
         [Fact]
         public void NewerFirmwareIsOfferedDownloadedAndInstalled()
