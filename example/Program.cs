@@ -263,10 +263,13 @@ namespace LannoVel.Example
 			foreach (var button in mt.FW.Actions.Keys)
 				Console.WriteLine($"  {button,-22} {vm.GetButtonStringFromButtonName(button)}");
 			if (mt.HW.MT_HAS_KEYBOARD)
-			{
-				var kb = vm.SelectedProfile.Configuration.keyboard;
-				Console.WriteLine($"  Keys:     {string.Join(" ", kb.remap.Where(k => k != 0))}; activation {Model.HID.GetSpecialModifiersString(kb.modifiers)}; swap F-keys {vm.SettingsSwapFunctionKeys}");
-			}
+				ShowKeys(vm);
+		}
+
+		public static void ShowKeys(ViewModel.Device vm)
+		{
+			var kb = vm.SelectedProfile.Configuration.keyboard;
+			Console.WriteLine($"  Keys:     {string.Join(" ", kb.remap.Where(k => k != 0))}; activation {Model.HID.GetSpecialModifiersString(kb.modifiers)}; swap F-keys {vm.SettingsSwapFunctionKeys}");
 		}
 
 		public override void SetViewDongle(Model.Dalmeren.Device mt)
@@ -298,7 +301,7 @@ namespace LannoVel.Example
 					target.devices.Clear();
 					target.devices.AddRange(named.Select(c => (Simulated.SimulatedDevice)c.Invoke(c.GetParameters().Select(p => p.DefaultValue).ToArray())));
 				}
-			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SelectDevice, SaveTraceToFile, Save, Reload, Restore, SaveProfiles, NewFirmware, Quit, ...; Button <button> <action>; ProfileSelect|ProfileAdd|ProfileRename|ProfileDelete|ProfileExport|ProfileImport; plug, unplug");
+			Console.WriteLine("Commands: About, URLhomepage, URLhelp, SelectDevice, SaveTraceToFile, Save, Reload, Restore, SaveProfiles, NewFirmware, Quit, ...; Button <button> <action>; Shift <owner> <target> [action]; Set <property> [value]; Activation <modifier> on|off; ProfileSelect|ProfileAdd|ProfileRename|ProfileDelete|ProfileExport|ProfileImport; plug, unplug");
 
 			string line;
 			while ((line = Console.ReadLine()) != null)
@@ -310,12 +313,23 @@ namespace LannoVel.Example
 					continue;
 				}
 				var cmd = line.Trim();
+				// The first view is set from a one-time timer after the Target is made, and a view is
+				// filled by the connection handler that sets it: a line waits for both, as on the
+				// Mac's main thread, unless a question waits for its answer.
+				while (ViewModel.NoDevice.ViewModel == null || (EventHelper.IsActive(nameof(EventHandler.OnHidConnectionStateChange)) && Target.answer == null))
+					Thread.Sleep(100);
 				if (cmd == "plug" || cmd == "unplug")
 					target.SetPlugged(cmd == "plug");
 				else if (cmd.StartsWith("Profile") && ViewModel.NoDevice.ViewModel is ViewModel.Device device)
 					target.CallInMainThread(() => ProfileButton(device, cmd));
 				else if (cmd.StartsWith("Button ") && ViewModel.NoDevice.ViewModel is ViewModel.Device buttons)
 					target.CallInMainThread(() => ButtonMenu(buttons, cmd));
+				else if (cmd.StartsWith("Shift ") && ViewModel.NoDevice.ViewModel is ViewModel.Device shifts)
+					target.CallInMainThread(() => ShiftMenu(shifts, cmd));
+				else if (cmd.StartsWith("Set ") && ViewModel.NoDevice.ViewModel is ViewModel.Device settings)
+					target.CallInMainThread(() => Setting(settings, cmd));
+				else if (cmd.StartsWith("Activation ") && ViewModel.NoDevice.ViewModel is ViewModel.Device keys)
+					target.CallInMainThread(() => ActivationKey(keys, cmd));
 				else if (cmd.Length != 0)
 					target.CallInMainThread(() => ViewModel.NoDevice.ViewModel.ProcessCommand(cmd));
 			}
@@ -332,6 +346,82 @@ namespace LannoVel.Example
 			var name = (Firmware.mt_button_names_t)Enum.Parse(typeof(Firmware.mt_button_names_t), words[1]);
 			new ViewModel.NormalActionContext(vm, vm.MT.FW.Actions[name]).SetButtonFunction(words[2]);
 			Console.WriteLine($"  {name,-22} {vm.GetButtonStringFromButtonName(name)}" + (vm.ConfigurationDirty ? " (unsaved)" : ""));
+		}
+
+		/// <summary>
+		/// A shift button's popup for one hardware button, as the Mac's shift tab picks an item of
+		/// it, e.g. "Shift mt_button_2 mt_button_7 MediaButton Mute"; with no action it only shows
+		/// what the target does under that shift.
+		/// </summary>
+		static void ShiftMenu(ViewModel.Device vm, string cmd)
+		{
+			var words = cmd.Split(new[] { ' ' }, 4);
+			var owner = (Firmware.mt_button_names_t)Enum.Parse(typeof(Firmware.mt_button_names_t), words[1]);
+			var target = (Firmware.mt_button_names_t)Enum.Parse(typeof(Firmware.mt_button_names_t), words[2]);
+			var context = new ViewModel.VirtualActionContext(vm, owner, vm.MT.FW.Actions[target]);
+			if (words.Length > 3)
+				context.SetButtonFunction(words[3]);
+			Console.WriteLine($"  {owner} shift {target}  {context.LongText}" + (vm.ConfigurationDirty ? " (unsaved)" : ""));
+		}
+
+		/// <summary>
+		/// A property of the device view as the Mac's settings tabs bind it, e.g. "Set
+		/// SettingsClickSound true": the value is converted to the property's type and set; with
+		/// no value the property is only shown.
+		/// </summary>
+		static void Setting(ViewModel.Device vm, string cmd)
+		{
+			var words = cmd.Split(new[] { ' ' }, 3);
+			var property = typeof(ViewModel.Device).GetProperties().FirstOrDefault(p => p.Name == words[1]);
+			if (property == null)
+			{
+				Console.WriteLine($"  No property {words[1]}");
+				return;
+			}
+			if (words.Length > 2)
+			{
+				object value;
+				try
+				{
+					value = Convert.ChangeType(words[2].Trim(), property.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+				}
+				catch (System.Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+				{
+					Console.WriteLine($"  {words[2].Trim()} is not a {property.PropertyType.Name}");
+					return;
+				}
+				if (!property.CanWrite)
+				{
+					Console.WriteLine($"  {property.Name} cannot be set");
+					return;
+				}
+				property.SetValue(vm, value);
+			}
+			Console.WriteLine($"  {property.Name} = {property.GetValue(vm)}" + (vm.ConfigurationDirty ? " (unsaved)" : ""));
+		}
+
+		/// <summary>
+		/// An activation key check box as the Mac's keyboard tab runs it, e.g. "Activation ALT on"
+		/// (the box identifiers of Tables.OverridableModifierStringToHID); the last activation key
+		/// is not cleared.
+		/// </summary>
+		static void ActivationKey(ViewModel.Device vm, string cmd)
+		{
+			var words = cmd.Split(' ');
+			var config = vm.SelectedProfile.Configuration;
+			var modifier = (byte)Model.Tables.OverridableModifierStringToHID[words[1]];
+			var modifiers = (byte)((config.keyboard.modifiers & ~modifier) | (words[2] == "on" ? modifier : 0));
+			if (modifiers == 0)
+			{
+				vm.OnDoUpdateGUI();
+				Target.Instance.MessageBox("KeyboardModifierErrorCaption", "KeyboardModifierErrorText");
+			}
+			else
+			{
+				config.keyboard.modifiers = modifiers;
+				vm.ConfigurationDirty = true;
+			}
+			Target.ShowKeys(vm);
 		}
 
 		/// <summary>

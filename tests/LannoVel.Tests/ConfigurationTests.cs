@@ -220,6 +220,8 @@ namespace LannoVel.Tests
                 vm.EndSwitchReduceContact = true;
                 vm.SettingsClickSound = true;
                 vm.SettingsMacMode = true;
+                // The name goes ahead of the button programs.
+                vm.SettingsDeviceName = "Desk";
                 // The low-battery limit is a factory setting, written when the internal settings
                 // ask for it.
                 vm.SaveFactorySettings = true;
@@ -229,6 +231,8 @@ namespace LannoVel.Tests
                 vm = Detect(mouse);
                 Assert.Equal((7, 3, true, true, true, true), (vm.OpticsMouseSensitivity, vm.EdgeScrollSpeed, vm.EdgeScrollInversion, vm.EndSwitchReduceContact, vm.SettingsClickSound, vm.SettingsMacMode));
                 Assert.Equal(3300, vm.LowBatLimit);
+                Assert.Equal("Desk", vm.SettingsDeviceName);
+                Assert.Equal(ButtonRepresentation.get_program_type_short_cut(HID.Modifier.LEFT_CTRL, HID.ScanCode.C), vm.GetAction(mt_button_names_t.mt_button_3));
             }
             finally
             {
