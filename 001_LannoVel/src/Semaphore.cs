@@ -25,7 +25,7 @@ namespace LannoVel
         public void Barrier(string id)
         {
             Utils.WriteLine("{0} semaphore: About to enter barrier {1} {2}", Name, id, semaphore.CurrentCount);
-            semaphore.WaitAsync();
+            semaphore.Wait();
             semaphore.Release();
             Utils.WriteLine("{0} semaphore: Barrier left {1}", Name, id);
         }

@@ -297,10 +297,11 @@ namespace LannoVel
                     }
                     catch (System.Exception ex)
                     {
-                        // PrintException takes PrintSemaphore, which this thread already holds
-                        // here. A failure in this block therefore waits on the lock held by this
-                        // same thread.
+                        // PrintException takes PrintSemaphore, which this thread holds here, so
+                        // it is handed back for the call and taken again for the finally below.
+                        PrintSemaphore.Release();
                         PrintException(ex);
+                        PrintSemaphore.Wait();
                     }
                 }
             }
@@ -453,7 +454,7 @@ namespace LannoVel
             {
                 return;
             }
-            if (Target.Instance.HasInternet)
+            if (!Target.Instance.HasInternet)
             {
                 return;
             }

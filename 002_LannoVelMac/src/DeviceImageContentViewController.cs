@@ -10,10 +10,12 @@ namespace LannoVel.Mac {
       }
       public override void ViewDidAppear() {
         base.ViewDidAppear();
-        // Wires every image button each time the view appears. Every button except "DeviceURL" is
-        // registered in the parent's animation map under its name.
+        // Wires every image button each time the view appears, dropping the handler an earlier
+        // appearance added. Every button except "DeviceURL" is registered in the parent's
+        // animation map under its name.
         Target.DoIter(View, (DeviceImageButton btn) => {
           btn.Parent = Parent;
+          btn.Activated -= new System.EventHandler(ButtonClick);
           btn.Activated += new System.EventHandler(ButtonClick);
           var overlayName = btn.Name;
           switch (overlayName) {

@@ -51,8 +51,8 @@ namespace LannoVel.Mac
         {
             base.ViewDidLoad();
             // Validates the preset text once so the counter and OK state are right from the start.
-            Update();
             TextContent.StringValue = String;
+            Update();
             TextContent.Changed += TextChanged;
         }
 

@@ -96,7 +96,16 @@ namespace LannoVel.Mac
 		{
 			Utils.WriteLine($"Open {Dev.GetProductName()}");
 			_Semaphore.Wait("Open");
-			Stream = Dev.Open();
+			try
+			{
+				Stream = Dev.Open();
+			}
+			catch
+			{
+				// Nothing was opened, so Close will not be called to release it.
+				_Semaphore.Release("Open");
+				throw;
+			}
 			Utils.WriteLine($"Opened {Dev.GetProductName()}");
 		}
 
@@ -152,14 +161,12 @@ namespace LannoVel.Mac
 		}
 
 		/// <summary>
-		/// When a stream is still open, Close releases the semaphore once and Release is called
-		/// again here.
+		/// When a stream is still open, Close releases the semaphore taken in Open.
 		/// </summary>
 		void IDisposable.Dispose()
 		{
 			if (Stream != null) {
 				((IHID)this).Close();
-				_Semaphore.Release("Dispose");
 			}
 			Stream = null;
 			Dev = null;

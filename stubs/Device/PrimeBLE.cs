@@ -157,8 +157,8 @@ namespace LannoVel.Simulated
 
 			var co = Offsets.bootloader_device_data_t_co_version;
 			BitConverter.GetBytes(SecondaryCrc).CopyTo(data, co + 0);
-			BitConverter.GetBytes(SecondaryBootloaderVersion.ToUShort()).CopyTo(data, co + 4);
-			BitConverter.GetBytes(SecondaryVersion.ToUShort()).CopyTo(data, co + 8);
+			BitConverter.GetBytes(SecondaryVersion.ToUShort()).CopyTo(data, co + 4);
+			BitConverter.GetBytes(SecondaryBootloaderVersion.ToUShort()).CopyTo(data, co + 8);
 			data[co + 10] = (byte)(SecondaryInBootloader ? 1 : 0);
 			BitConverter.GetBytes(BleAddress).CopyTo(data, co + 11);
 

@@ -132,10 +132,14 @@ namespace LannoVel.Tests
             Assert.True(vm.GetFreeStringSpace(mt_button_names_t.mt_button_6) >= vm.GetStringLength(mt_button_names_t.mt_button_6, "Kind regards, Ann"));
             Button(vm, mt_button_names_t.mt_button_6).Action = ButtonRepresentation.get_program_type_text_string("Kind regards, Ann");
             Button(vm, mt_button_names_t.mt_button_3).Action = ButtonRepresentation.get_program_type_text_string("Q");
+            // More characters with the same modifiers than one run's length byte holds.
+            var row = new string('a', 300);
+            Button(vm, mt_button_names_t.mt_button_5).Action = ButtonRepresentation.get_program_type_text_string(row);
             Command(vm, "Save");
 
             vm = Detect(mouse);
             Assert.Equal("Kind regards, Ann", vm.GetAction(mt_button_names_t.mt_button_6).String);
+            Assert.Equal(row, vm.GetAction(mt_button_names_t.mt_button_5).String);
             var q = vm.GetAction(mt_button_names_t.mt_button_3);
             Assert.Equal(ProgramType.program_type_short_cut, q.type);
             Assert.Equal((HID.ScanCode.Q, HID.Modifier.LEFT_SHIFT), (q.Char, q.Mods));
@@ -157,6 +161,13 @@ namespace LannoVel.Tests
             Assert.Equal(before, vm.SelectedProfile.Configuration.buttons.ToList());
             Button(vm, mt_button_names_t.mt_button_6).Action = ButtonRepresentation.get_program_type_text_string(fits);
             Assert.Equal(fits, vm.GetAction(mt_button_names_t.mt_button_6).String);
+
+            // Refused as a shift function's target, the virtual button taken for it is given back.
+            Button(vm, mt_button_names_t.mt_button_6).SetButtonFunction("ShiftFunctions");
+            var shift = Utils.DeepCopy(vm.SelectedProfile.Configuration);
+            printed = Printed(() => new ViewModel.VirtualActionContext(vm, mt_button_names_t.mt_button_6, vm.MT.FW.Actions[mt_button_names_t.mt_button_7]).Action = ButtonRepresentation.get_program_type_text_string(fits + "a"));
+            Assert.Contains("CanChangeErrorNoSpaceLeftOnDevice", printed);
+            Assert.Equal(shift, vm.SelectedProfile.Configuration);
         }
 
         [Fact]
@@ -188,20 +199,25 @@ namespace LannoVel.Tests
         public void AShiftTargetWithNoFreeVirtualButtonIsRefused()
         {
             var vm = Detect(new PrimeBLE(serial: "PBLE00000407"));
-            var owners = new[] { mt_button_names_t.mt_button_1, mt_button_names_t.mt_button_2, mt_button_names_t.mt_button_3 };
+            var owners = new[] { mt_button_names_t.mt_button_1, mt_button_names_t.mt_button_2 };
             foreach (var owner in owners)
             {
                 Button(vm, owner).SetButtonFunction("ShiftFunctions");
-                foreach (var target in vm.MT.HW.Buttons.Where(b => b != owner && b != mt_button_names_t.mt_button_8))
+                foreach (var target in vm.MT.FW.Actions.Keys.Where(b => b < mt_button_names_t.mt_n_physical_buttons && b != owner && b != mt_button_names_t.mt_button_8))
                     new ViewModel.VirtualActionContext(vm, owner, vm.MT.FW.Actions[target]).SetButtonFunction("Mouse Click Single Middle");
             }
-            Assert.Equal(mt_button_names_t.mt_button_undefined, vm.AllocateVirtualButton(mt_button_names_t.mt_button_3));
+            Assert.Equal(mt_button_names_t.mt_button_undefined, vm.AllocateVirtualButton(mt_button_names_t.mt_button_2));
             var before = Utils.DeepCopy(vm.SelectedProfile.Configuration);
 
-            var printed = Printed(() => new ViewModel.VirtualActionContext(vm, mt_button_names_t.mt_button_3, vm.MT.FW.Actions[mt_button_names_t.mt_button_8]).SetButtonFunction("Mouse Click Single Middle"));
+            var printed = Printed(() => new ViewModel.VirtualActionContext(vm, mt_button_names_t.mt_button_2, vm.MT.FW.Actions[mt_button_names_t.mt_button_8]).SetButtonFunction("Mouse Click Single Middle"));
 
             Assert.Contains("CanChangeErrorNoSpaceLeftOnDevice", printed);
             Assert.Equal(before, vm.SelectedProfile.Configuration);
+            // Two shift buttons at most; other buttons still change.
+            Assert.Contains("CanChangeErrorTooManyShifts", Printed(() => Button(vm, mt_button_names_t.mt_button_3).SetButtonFunction("ShiftFunctions")));
+            Assert.Equal(before, vm.SelectedProfile.Configuration);
+            Button(vm, mt_button_names_t.mt_button_3).SetButtonFunction("Mouse Zoom In");
+            Assert.Equal(ProgramType.program_type_zoom, vm.GetAction(mt_button_names_t.mt_button_3).type);
         }
 
         [Fact]

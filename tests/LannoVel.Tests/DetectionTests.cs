@@ -24,6 +24,7 @@ namespace LannoVel.Tests
             Assert.Equal("Prime BLE", vm.MT.Name);
             Assert.Equal("PBLE00001234", vm.MT.Serial);
             Assert.Equal("4.2.30", (string)vm.MT.Data.master.version);
+            Assert.Equal("4.2.30", (string)vm.MT.Data.slave.version);
             Assert.Equal(0x10, vm.MT.HW.Revision);
             Assert.Equal(API.MOUSE_BUTTONS_t.MOUSE_BUTTON_RIGHT, vm.GetAction(mt_button_names_t.mt_button_4).MouseButton);
         }

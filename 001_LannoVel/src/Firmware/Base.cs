@@ -20,7 +20,7 @@ namespace LannoVel.Firmware
 
 			/// <summary>
 			/// Encodes text as runs of scan codes that share modifiers, closed by 0xFF. A modifier
-			/// change starts a new run, as does a run once it reaches 256 codes.
+			/// change starts a new run, as does a run once it reaches 255 codes.
 			/// </summary>
 			public static List<byte> ConvertStringToEeprom(string str)
 			{
@@ -32,9 +32,9 @@ namespace LannoVel.Firmware
 				{
 					var (sc, m) = CharToScanCode(str[i]);
 
-					// buffer.Count > 255 closes a run once it holds 256 codes, keeping the length
+					// buffer.Count > 254 closes a run once it holds 255 codes, keeping the length
 					// byte written by AddStringBuffer within one byte.
-					if (mods != m || buffer.Count > 255)
+					if (mods != m || buffer.Count > 254)
 					{
 						if (buffer.Count != 0)
 						{

@@ -178,9 +178,8 @@ namespace LannoVel.Firmware
 						id += 4;
 					}
 
-					// id starts at 32, so this ratio runs from about 0.33 up to 1.33 instead of
-					// from 0 to 1.
-					var prog = (double)(id) / (double)ConfigurationAreaSize;
+					// id starts at 32, so the ratio is taken from there and runs from 0 to 1.
+					var prog = (double)(id - 32) / (double)ConfigurationAreaSize;
 
 					progress.Report(prog);
 

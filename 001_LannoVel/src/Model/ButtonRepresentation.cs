@@ -401,12 +401,11 @@ namespace LannoVel.Model
         }
 
         /// <summary>
-        /// Throws InvalidCastException when obj is not a ButtonRepresentation, and
-        /// NullReferenceException when obj is null.
+        /// False when obj is null or not a ButtonRepresentation.
         /// </summary>
         public override bool Equals (object obj)
         {
-            return Equals ((ButtonRepresentation) obj);
+            return obj is ButtonRepresentation other && Equals (other);
         }
 
         public bool Equals (ButtonRepresentation other)
@@ -424,9 +423,9 @@ namespace LannoVel.Model
             if (stop != other.stop)
                 return false;
 
-            // The comment is compared only when this side has a non-blank one. Equality is
-            // therefore not symmetric: a blank comment matches any comment.
-            if (!String.IsNullOrWhiteSpace(Comment) && Comment != other.Comment)
+            // The comments are compared only when both sides have a non-blank one: a blank
+            // comment matches any comment.
+            if (!String.IsNullOrWhiteSpace(Comment) && !String.IsNullOrWhiteSpace(other.Comment) && Comment != other.Comment)
                 return false;
 
             // Each value field is compared only when it is serialized for the current type; stale
@@ -473,8 +472,8 @@ namespace LannoVel.Model
         }
 
         /// <summary>
-        /// Uses the same type-gated fields as Equals. The Comment hash does not follow Equals'
-        /// blank-comment rule, so values that compare equal can hash differently.
+        /// Uses the same type-gated fields as Equals. The Comment is left out, since a blank
+        /// comment equals any comment.
         /// </summary>
         public override int GetHashCode ()
         {
@@ -483,7 +482,6 @@ namespace LannoVel.Model
             hash_code = hash_code * -1521134295 + type.GetHashCode();
             hash_code = hash_code * -1521134295 + start.GetHashCode();
             hash_code = hash_code * -1521134295 + stop.GetHashCode();
-            hash_code = hash_code * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Comment);
 
             if (ShouldSerializeMB ())
                 hash_code = hash_code * -1521134295 + MouseButton.GetHashCode ();
@@ -491,13 +489,12 @@ namespace LannoVel.Model
             if (ShouldSerializeAltButton ())
                 hash_code = hash_code * -1521134295 + AltButton.GetHashCode ();
 
-            // The list hash is taken by reference, so lists with the same contents give different
-            // hashes.
+            // The lists are hashed by their contents, as Equals compares them.
             if (ShouldSerializeFrom ())
-                hash_code = hash_code * -1521134295 + EqualityComparer<List<mt_button_names_t>>.Default.GetHashCode (From);
+                hash_code = From.Aggregate (hash_code, (h, b) => h * -1521134295 + b.GetHashCode ());
 
             if (ShouldSerializeTo ())
-                hash_code = hash_code * -1521134295 + EqualityComparer<List<mt_button_names_t>>.Default.GetHashCode(To);
+                hash_code = To.Aggregate (hash_code, (h, b) => h * -1521134295 + b.GetHashCode ());
 
             if (ShouldSerializeButton ())
                 hash_code = hash_code * -1521134295 + Button.GetHashCode ();

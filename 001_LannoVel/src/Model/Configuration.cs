@@ -55,7 +55,8 @@ namespace LannoVel.Model
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal configurations have equal config areas.
+            return config.GetHashCode();
         }
 
         public bool Equals(Configuration other)

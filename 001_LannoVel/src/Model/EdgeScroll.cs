@@ -17,7 +17,7 @@ namespace LannoVel.Model
  
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (start_allways ? 1 : 0) | (while_moving ? 2 : 0);
         }
         public bool Equals(EdgeScroll other)
         {

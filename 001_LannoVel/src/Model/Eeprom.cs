@@ -202,9 +202,12 @@ namespace LannoVel.Model
 			scale_index = new byte[4];
 		}
 
+		/// <summary>
+		/// Hashes speed_index and scale_index, the fields that Equals always compares.
+		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return speed_index.Concat(scale_index).Aggregate(17, (hash, b) => hash * 31 + b);
 		}
 
 		/// <summary>

@@ -614,10 +614,10 @@ namespace LannoVel.Model
 			}
 			if(sc != ScanCode.NO_EVENT){
 				var tmp = ScanCodeToPrintableString(sc);
-				// The printable lookup can return null when neither table has the code. The
-				// fallback can return null as well, and AddKey would then fail on Replace.
+				// The printable lookup can return null when neither table has the code; the
+				// fallback then shows the code's number.
 				if(tmp == null){
-					tmp = ScanCodeToString(sc);
+					tmp = ScanCodeToString(sc) ?? sc.ToString();
 				}
 				AddKey(tmp);
 			}

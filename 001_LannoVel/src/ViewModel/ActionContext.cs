@@ -137,9 +137,9 @@ namespace LannoVel.ViewModel
                     break;
 
                 case "TextString":
-                    // The keyword is removed but the following space is kept, so "TextString
-                    // Hello" passes " Hello".
-                    program_type = ButtonRepresentation.get_program_type_text_string(action.Replace("TextString", ""));
+                    // The leading keyword is removed but the following space is kept, so
+                    // "TextString Hello" passes " Hello".
+                    program_type = ButtonRepresentation.get_program_type_text_string(action.Substring("TextString".Length));
                     break;
 
                 case "EndSwitch":
@@ -212,7 +212,7 @@ namespace LannoVel.ViewModel
                                     id = MOUSE_BUTTONS_t.MOUSE_BUTTON_FORWARD;
                                     break;
                                 default:
-                                    Utils.WriteLine("Unknown type: " + param + " for action: " + action);
+                                    Utils.WriteLine("Unknown type: " + button + " for action: " + action);
                                     Debugger.Break();
                                     break;
                             }

@@ -84,8 +84,8 @@ namespace LannoVel.ViewModel
         {
             Utils.WriteLine("Bootloader: Message {0} {1}", title, text);
             
-            // Decrementing Phase after an error keeps the reported phase on the failed step.
-            Phase--;
+            // Phase is set back to the step that failed, so the reported phase stays on it.
+            Phase = CurrentPhase;
         }
 
         bool DoInstallHelper(IProgress<double> progress)

@@ -1212,17 +1212,25 @@ namespace LannoVel.ViewModel
 			case Model.Device.Type.Prime:
 				var protocol_t = dev.Protocol as Model.Protocol.Dongle.Ver03;
 				dev.HID.Open();
-				var data = protocol_t.GetRadioSN();
-				var dongledata_t = protocol_t.UnpackRadioSN(dev.HID.GetFeature(data));
-				dev.HID.Close();
+				LannoVel.Model.Dongle.Data dongledata_t;
+				try {
+					var data = protocol_t.GetRadioSN();
+					dongledata_t = protocol_t.UnpackRadioSN(dev.HID.GetFeature(data));
+				} finally {
+					dev.HID.Close();
+				}
 				(dev.Data as Model.Bootloader.DongleData).State = dongledata_t;
 				return dongledata_t.ToString();
 			case Model.Device.Type.Flexible:
 				var protocol_f = dev.Protocol as Model.Protocol.Dongle.Ver10;
 				dev.HID.Open();
-				dev.HID.Write(protocol_f.GetRadioSN());
-				var dongledata_f = protocol_f.UnpackRadioSN(dev.HID.Read());
-				dev.HID.Close();
+				LannoVel.Model.Dongle.Data dongledata_f;
+				try {
+					dev.HID.Write(protocol_f.GetRadioSN());
+					dongledata_f = protocol_f.UnpackRadioSN(dev.HID.Read());
+				} finally {
+					dev.HID.Close();
+				}
 				(dev.Data as Model.Bootloader.DongleData).State = dongledata_f;
 				return dongledata_f.ToString();
 			default:
@@ -1253,7 +1261,8 @@ namespace LannoVel.ViewModel
 					Model.Dalmeren.Device.Selected = device_t;
 					switch (device_t.Class) {
 					case Model.Device.Class.Device:
-						if (device_t.Data.slave.in_boot) {
+						// A BLE device seen through events has no Data read yet.
+						if (device_t.Data != null && device_t.Data.slave.in_boot) {
 							Target.Instance.SetViewBootloader(device_t);
 						} else {
 							if (Config.Device.Upgrade.Phases.Count != 0 && device_t.Serial == Config.Device.Upgrade.Serial) {

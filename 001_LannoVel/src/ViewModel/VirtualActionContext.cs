@@ -105,10 +105,10 @@ namespace LannoVel.ViewModel
                 {
                     UpdateGUI(null, null);
                 }
-                else if (ViewModel.HasAction(Name))
+                else if (!ViewModel.HasAction(Name))
                 {
-                    // When the add fails but an action still exists under Name, the slot and its
-                    // pair are dropped.
+                    // When the add fails and no action stands under Name, the slot allocated for
+                    // it and its pair are dropped.
                     Release();
                 }
             }

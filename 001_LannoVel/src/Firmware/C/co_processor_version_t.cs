@@ -40,12 +40,12 @@ namespace LannoVel.Firmware.C
                     var fw_ver_len = BitConverter.ToUInt16(data, 4);
                     app_id         = BitConverter.ToUInt16(data, 6);
 
-                    // Here the CRC and the version arrive as separate fields; the second
-                    // firmware_version_t gets a zero CRC.
+                    // Here the CRC and the version arrive as separate fields; the bootloader's
+                    // version at offset 8 gets a zero CRC.
                     var ver = BitConverter.ToUInt16(data, 8);
 
-                    fw_version = new firmware_version_t(ver, fw_crc_len);
-                    bl_version = new firmware_version_t(fw_ver_len, 0);
+                    fw_version = new firmware_version_t(fw_ver_len, fw_crc_len);
+                    bl_version = new firmware_version_t(ver, 0);
                     break;
 
                 default:

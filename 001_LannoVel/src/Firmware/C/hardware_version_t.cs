@@ -45,7 +45,7 @@ namespace LannoVel.Firmware.C
         public override string ToString()
         {
             // 0x0312 prints as "03 1.2".
-            return $"{hw:x02} {(rev >> 4) % 15:x}.{(rev & 15):x}";
+            return $"{hw:x02} {(rev >> 4) % 16:x}.{(rev & 15):x}";
         }
     }
 }

@@ -66,11 +66,10 @@ namespace LannoVel.Firmware.C
         {
             try
             {
-                // The byte is parsed as a number, so values that T does not define pass through
-                // with no error. The name conversion to ProgramType then fails, and the result
-                // falls back to undefined.
+                // The byte is parsed as a number; a value that T does not name has no name, so
+                // the conversion to ProgramType fails and the result falls back to undefined.
                 var s = b.ToString();
-                var r = Enum.Parse(typeof(T), s).ToString();
+                var r = Enum.GetName(typeof(T), Enum.Parse(typeof(T), s));
                 return (ProgramType)Enum.Parse(typeof(ProgramType), r);
             }
             catch (System.Exception _)

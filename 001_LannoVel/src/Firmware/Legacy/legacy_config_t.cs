@@ -53,9 +53,15 @@ namespace LannoVel.Firmware.Legacy
             signature =       "";
         }
 
+        /// <summary>
+        /// Hashes the same public fields that Equals compares.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            var hash = 17;
+            foreach (var field in this.GetType().GetFields())
+                hash = hash * 31 + (field.GetValue(this)?.GetHashCode() ?? 0);
+            return hash;
         }
     }
 }

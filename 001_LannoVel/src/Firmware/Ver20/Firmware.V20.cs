@@ -26,38 +26,42 @@ namespace LannoVel.Firmware.Ver20
         public override void Read(IHID hid, IProtocol api, IProgress<double> progress)
         {
             hid.Open();
-
-            Read_(hid, api as Model.Protocol.Device.Ver10, progress);
-
-            Model.Protocol.Device.Ver20 api2 = ApiV2(api);
-
-            for (ushort part_num = 2; part_num <= 3; part_num++)
+            try
             {
-                for (ushort offset = 0; offset < LongStringMaxSize;)
+                Read_(hid, api as Model.Protocol.Device.Ver10, progress);
+
+                Model.Protocol.Device.Ver20 api2 = ApiV2(api);
+
+                for (ushort part_num = 2; part_num <= 3; part_num++)
                 {
-                    // Part bits sit above the 8-bit offset, so offset must stay below 256; part 3,
-                    // offset 12 gives 780 before subtracting.
-                    ushort current = (ushort)((part_num << 8 | offset) - 2 * LongStringMaxSize);
-                    byte[] cmd = api2.ReadSignature((byte)part_num, (byte)current);
-                    hid.Write(cmd);
-
-                    byte[] stat = hid.Read();
-
-                    // Bytes 1 and 2 of the reply must echo request bytes 5 and 6; otherwise offset
-                    // stays and the chunk is requested again.
-                    if (api as Model.Protocol.Device.Ver10 != null || (stat[1] == cmd[5] && stat[2] == cmd[6]))
+                    for (ushort offset = 0; offset < LongStringMaxSize;)
                     {
-                        // Chunks are 6 bytes, but the one at offset 252 copies only 4, so each
-                        // part stops at offset 256.
-                        System.Buffer.BlockCopy(stat, 3, deviceEEPROM, (int)(LongStringBaseAddress + current), offset == 252 ? 4 : 6);
-                        offset += 6;
-                    }
+                        // Part bits sit above the 8-bit offset, so offset must stay below 256;
+                        // part 3, offset 12 gives 780 before subtracting.
+                        ushort current = (ushort)((part_num << 8 | offset) - 2 * LongStringMaxSize);
+                        byte[] cmd = api2.ReadSignature((byte)part_num, (byte)current);
+                        hid.Write(cmd);
 
-                    LannoVel.EventHandler.OnConnectionAction(".");
+                        byte[] stat = hid.Read();
+
+                        // Bytes 1 and 2 of the reply must echo request bytes 5 and 6; otherwise
+                        // offset stays and the chunk is requested again.
+                        if (api as Model.Protocol.Device.Ver10 == null || (stat[1] == cmd[5] && stat[2] == cmd[6]))
+                        {
+                            // Chunks are 6 bytes, but the one at offset 252 copies only 4, so each
+                            // part stops at offset 256.
+                            System.Buffer.BlockCopy(stat, 3, deviceEEPROM, (int)(LongStringBaseAddress + current), offset == 252 ? 4 : 6);
+                            offset += 6;
+                        }
+
+                        LannoVel.EventHandler.OnConnectionAction(".");
+                    }
                 }
             }
-
-            hid.Close();
+            finally
+            {
+                hid.Close();
+            }
             // Runs only after both string parts are in deviceEEPROM.
             CreateConfiguration();
         }
@@ -70,20 +74,24 @@ namespace LannoVel.Firmware.Ver20
             Model.Protocol.Device.Ver20 api2 = ApiV2(api);
 
             hid.Open();
-
-            // Sends only bytes 512 to 1023 that differ from the last read or written image; i is
-            // relative to 512.
-            for (ushort i = 0; i < 512; i++)
+            try
             {
-                if (new_config[512 + i] != deviceEEPROM[512 + i])
+                // Sends only bytes 512 to 1023 that differ from the last read or written image; i
+                // is relative to 512.
+                for (ushort i = 0; i < 512; i++)
                 {
-                    byte[] buffer = api2.WriteSignature(i, new_config[512 + i]);
-                    hid.Write(buffer);
+                    if (new_config[512 + i] != deviceEEPROM[512 + i])
+                    {
+                        byte[] buffer = api2.WriteSignature(i, new_config[512 + i]);
+                        hid.Write(buffer);
+                    }
+                    System.Threading.Thread.Sleep(0);
                 }
-                System.Threading.Thread.Sleep(0);
             }
-
-            hid.Close();
+            finally
+            {
+                hid.Close();
+            }
             deviceEEPROM = new_config;
         }
 

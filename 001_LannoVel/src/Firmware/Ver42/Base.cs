@@ -221,6 +221,7 @@ namespace LannoVel.Firmware.Ver42
                                         catch (System.Exception ex)
                                         {
                                             LannoVel.Utils.PrintException(ex, true, true);
+                                            break;
                                         }
                                     }
                                     break;

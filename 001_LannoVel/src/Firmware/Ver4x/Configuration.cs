@@ -40,10 +40,16 @@ namespace LannoVel.Firmware.Ver4x
 		{
 			var protocol = api as Protocol;
 			hid.Open();
-			hid.Write(protocol.ReadSerial());
-			var serialNr = protocol.UnpackSerial(hid.Read());
-			hid.Close();
-			return serialNr;
+			try
+			{
+				hid.Write(protocol.ReadSerial());
+				var serialNr = protocol.UnpackSerial(hid.Read());
+				return serialNr;
+			}
+			finally
+			{
+				hid.Close();
+			}
 		}
 
 		public static new DeviceData ReadDeviceData(IHID hid, IProtocol api, bool dual)
@@ -137,37 +143,41 @@ namespace LannoVel.Firmware.Ver4x
 			progress.Report(0);
 
 			hid.Open();
-
-			Utils.WriteLine("Got protocol: {0}", protocol);
-
-			byte readSize = protocol.MaxMemReadSize;
-
-			for (ushort id = 0; id < deviceEEPROM.Length; )
+			try
 			{
-				byte[] recv;
-				try
-				{
-					hid.Write(protocol.MemoryRead(id, readSize));
-					recv = hid.Read();
-				}
-				catch (LannoVel.Exception.Device.ReadTimeout e)
-				{
-					Utils.PrintException(e, true, true);
-					hid.Write(protocol.MemoryRead(id, readSize));
-					recv = hid.Read();
-				}
-				// Reply byte 0 is skipped. If the area length is not a multiple of readSize, the
-				// last copy overruns deviceEEPROM and throws.
-				Buffer.BlockCopy(recv, 1, deviceEEPROM, id, (int)readSize);
+				Utils.WriteLine("Got protocol: {0}", protocol);
 
-				var prog = (double)(id) / (double)(deviceEEPROM.Length);
-				progress.Report(prog);
-				EventHandler.OnConnectionAction(".");
+				byte readSize = protocol.MaxMemReadSize;
 
-				id += (ushort)readSize;
+				for (ushort id = 0; id < deviceEEPROM.Length; )
+				{
+					byte[] recv;
+					try
+					{
+						hid.Write(protocol.MemoryRead(id, readSize));
+						recv = hid.Read();
+					}
+					catch (LannoVel.Exception.Device.ReadTimeout e)
+					{
+						Utils.PrintException(e, true, true);
+						hid.Write(protocol.MemoryRead(id, readSize));
+						recv = hid.Read();
+					}
+					// Reply byte 0 is skipped. If the area length is not a multiple of readSize,
+					// the last copy overruns deviceEEPROM and throws.
+					Buffer.BlockCopy(recv, 1, deviceEEPROM, id, (int)readSize);
+
+					var prog = (double)(id) / (double)(deviceEEPROM.Length);
+					progress.Report(prog);
+					EventHandler.OnConnectionAction(".");
+
+					id += (ushort)readSize;
+				}
 			}
-
-			hid.Close();
+			finally
+			{
+				hid.Close();
+			}
 
 			CreateConfiguration();
 
@@ -226,56 +236,64 @@ namespace LannoVel.Firmware.Ver4x
 
 			Utils.WriteLine("Got protocol: {0}", protocol);
 			hid.Open();
-			hid.Write(protocol.SetLedState(API.CMD.LED.LED_BOOT, API.CMD.LED_MODE.LED_TOGGLE_FAST));
-			hid.Read();
-
-			// Built after the LED starts blinking, so the LED signals the write for its whole
-			// duration.
-			var newEEPROM = ConvertToEEPROM(LannoVel.Config.Firmware.Flags.SaveFactorySettings);
-
-			// Factory settings are saved only on the first write, unless the Internal flag is set.
-			if (!LannoVel.Config.Application.Flags.Internal)
+			byte[] newEEPROM;
+			try
 			{
-				LannoVel.Config.Firmware.Flags.SaveFactorySettings = false;
+				hid.Write(protocol.SetLedState(API.CMD.LED.LED_BOOT, API.CMD.LED_MODE.LED_TOGGLE_FAST));
+				hid.Read();
+
+				// Built after the LED starts blinking, so the LED signals the write for its whole
+				// duration.
+				newEEPROM = ConvertToEEPROM(LannoVel.Config.Firmware.Flags.SaveFactorySettings);
+
+				// Factory settings are saved only on the first write, unless the Internal flag is
+				// set.
+				if (!LannoVel.Config.Application.Flags.Internal)
+				{
+					LannoVel.Config.Firmware.Flags.SaveFactorySettings = false;
+				}
+
+				// Writes
+
+				for (var id = 0; id < newEEPROM.Length; )
+				{
+					// Equal bytes are skipped one at a time. At the first difference a whole
+					// MaxMemWriteSize block is sent, which may include unchanged bytes.
+					if (!Device.Flags.SaveWholeConfigArea && (newEEPROM[id] == deviceEEPROM[id]))
+					{
+						++id;
+					}
+					else
+					{
+						int size = Math.Min(protocol.MaxMemWriteSize, newEEPROM.Length - id);
+						var writeData = newEEPROM.Skip(id).Take(size).ToArray();
+
+						Utils.WriteLine("Write configuration to address: {0} total of {1} bytes", id, size);
+						hid.Write(protocol.MemoryWrite((ushort)id, writeData));
+						hid.Read();
+
+						id += size;
+
+						var prog = (double)(id) / (double)(newEEPROM.Length);
+						progress.Report(prog);
+					}
+				}
+
+				// The commit and software reset come after all memory writes so the device starts
+				// with the complete new configuration.
+				hid.Write(protocol.CommitConfig());
+				hid.Read();
+
+				hid.Write(protocol.SetLedState(API.CMD.LED.LED_BOOT, API.CMD.LED_MODE.LED_OFF));
+				hid.Read();
+
+				hid.Write(protocol.SoftwareReset());
+				hid.Read();
 			}
-
-			// Writes
-
-			for (var id = 0; id < newEEPROM.Length; )
+			finally
 			{
-				// Equal bytes are skipped one at a time. At the first difference a whole
-				// MaxMemWriteSize block is sent, which may include unchanged bytes.
-				if (!Device.Flags.SaveWholeConfigArea && (newEEPROM[id] == deviceEEPROM[id]))
-				{
-					++id;
-				}
-				else
-				{
-					int size = Math.Min(protocol.MaxMemWriteSize, newEEPROM.Length - id);
-					var writeData = newEEPROM.Skip(id).Take(size).ToArray();
-
-					Utils.WriteLine("Write configuration to address: {0} total of {1} bytes", id, size);
-					hid.Write(protocol.MemoryWrite((ushort)id, writeData));
-					hid.Read();
-
-					id += size;
-
-					var prog = (double)(id) / (double)(newEEPROM.Length);
-					progress.Report(prog);
-				}
+				hid.Close();
 			}
-
-			// The commit and software reset come after all memory writes so the device starts with
-			// the complete new configuration.
-			hid.Write(protocol.CommitConfig());
-			hid.Read();
-
-			hid.Write(protocol.SetLedState(API.CMD.LED.LED_BOOT, API.CMD.LED_MODE.LED_OFF));
-			hid.Read();
-
-			hid.Write(protocol.SoftwareReset());
-			hid.Read();
-			hid.Close();
 
 			deviceEEPROM = newEEPROM;
 
@@ -431,9 +449,8 @@ namespace LannoVel.Firmware.Ver4x
 
 			foreach (var kvp in config.buttons)
 			{
-				// Shift buttons are counted including the one being changed, and before the new
-				// type is applied.
-				switch (kvp.Value.type)
+				// Shift buttons are counted as they stand once the new type is applied.
+				switch (kvp.Key == name ? type : kvp.Value.type)
 				{
 					case ProgramType.program_type_shift_functions:
 						++count_shift;
@@ -462,7 +479,7 @@ namespace LannoVel.Firmware.Ver4x
 				return "CanChangeErrorNoLeftClick";
 			}
 
-			if (count_shift > 2)
+			if (type == ProgramType.program_type_shift_functions && count_shift > 2)
 			{
 				return "CanChangeErrorTooManyShifts";
 			}

@@ -102,7 +102,10 @@ namespace LannoVel.Model.Default
 			{
 				Utils.PrintException( e, true, true );
 			}
-			System.Diagnostics.Debugger.Break();
+			if( System.Diagnostics.Debugger.IsAttached )
+			{
+				System.Diagnostics.Debugger.Break();
+			}
 			return Utils.DeepCopy<Configuration>( config );
 		}
 

@@ -266,9 +266,12 @@ namespace LannoVel.Firmware.C.Ver40
 			config = new mt_eeprom_config_t();
 			keyboard = new mt_eeprom_keyboard_t();
 			restarts = new mt_eeprom_restart_counters_t();
-			// The button slots are left null, so GetBytes on an object built this way throws until
-			// every slot is filled.
+			// Every one of the 48 slots is filled, so GetBytes can iterate all of them.
 			buttons = new mt_eeprom_button_config_t[48];
+			for (int i = 0; i < 48; i++)
+			{
+				buttons[i] = new mt_eeprom_button_config_t();
+			}
 			// 768 bytes, matching the 3 x 256 noted on the programs field.
 			programs = new byte[768];
 		}

@@ -43,7 +43,8 @@ namespace LannoVel.Firmware.C.Ver41
                     scroll_threshold = this.scroll_threshold,
                     click_threshold = this.click_threshold,
                     low_bat_limit = this.low_bat_limit,
-                    fork_speed = this.fork_speed
+                    fork_speed = this.fork_speed,
+                    radio_sn = this.radio_sn
                 };
 
                 // Four scale indices are copied. The area's array must hold at least 4 entries.

@@ -83,6 +83,10 @@ namespace LannoVel.Firmware.C.Ver41
             user_config = new mt_eeprom_user_config_t();
             restarts = new mt_eeprom_restart_counters_t();
             buttons = new mt_eeprom_button_config_t[48];
+            for (int i = 0; i < 48; i++)
+            {
+                buttons[i] = new mt_eeprom_button_config_t();
+            }
             // Unlike 4.2, the program area starts as zeros.
             programs = new byte[768];
         }

@@ -42,7 +42,7 @@ namespace LannoVel.Firmware.C.Ver41
             flags = new mt_eeprom_config_user_flags_t(data.Skip(4).ToArray());
         }
         /// <summary>
-        /// flags stays null here, so GetBytes on a default instance throws.
+        /// flags starts as all zeros.
         /// </summary>
         public mt_eeprom_user_config_t()
         {

@@ -43,7 +43,8 @@ namespace LannoVel.Firmware.C.Ver42
                 ConfigArea result = new ConfigArea
                 {
                     usbrcosc = this.usbrcosc,
-                    fork_speed = this.fork_speed
+                    fork_speed = this.fork_speed,
+                    radio_sn = this.radio_sn
                 };
 
                 ble.Get(result);

@@ -17,7 +17,7 @@ namespace LannoVel.Model.Protocol.Device
 
         public Byte[]SetState(Byte a)
         {
-            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, 0x01 });
+            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, a });
         }
         public Byte[] WriteDPI(Byte dpi)
         {

@@ -63,13 +63,13 @@ namespace LannoVel.Model.Test.Protocol
             // The z height is measured from the arm pivot. It is capped at one arm length above
             // the pivot so Asin stays at or below 1.
             var pos = (Double)z - this.armLength;
-            if (pos > 2 * this.armLength)
+            if (pos > this.armLength)
             {
-                pos = 2 * this.armLength;
+                pos = this.armLength;
             }
             var zgrad = Math.Asin(pos / this.armLength);
             // Angle in tenths of a degree, offset by 90. For example, z = 20 gives pos 0, which
-            // gives 900. Inputs of 0 give -1 and so NaN for Asin.
+            // gives 900, and z = 0 gives pos -20, which gives 0.
             Int32 zstep = (Int32)((90.0 + (zgrad * 180) / Math.PI) * 10);
             Int32 ystep = 0;
 
