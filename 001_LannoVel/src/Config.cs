@@ -203,7 +203,7 @@ namespace LannoVel
         }
         static public class URL
         {
-			public static string Base => "http://downloads.vendor.example";
+			public static string Base => "https://downloads.vendor.example";
 			public static string History => Base + "/" + Dir.Version + "/history.xml";
 			public static string Default => Base + "/" + Dir.Default + "/index.xml";
 			public static string Application => Base + "/" + Dir.Version + "/application.xml";

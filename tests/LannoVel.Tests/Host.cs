@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using LannoVel.Simulated;
 using Xunit;
@@ -24,6 +25,9 @@ namespace LannoVel.Tests
             ThreadPool.SetMinThreads(32, 32);
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataDir);
+            // The stand-in download server's certificate is the one trusted, as for the example. TLS
+            // reads SSL_CERT_FILE from the process's own environment.
+            setenv("SSL_CERT_FILE", DownloadServer.CertificateFile, 1);
             LannoVel.Target.Platform = LannoVel.Target.PlatformType.MFP;
             Config.Application.Initialize(new[] { "/no-download" });
             Target = new Example.Target();
@@ -54,6 +58,9 @@ namespace LannoVel.Tests
         }
 
         public static ViewModel.Device DeviceView => ViewModel.NoDevice.ViewModel as ViewModel.Device;
+
+        [DllImport("libc")]
+        static extern int setenv(string name, string value, int overwrite);
     }
 
     /// <summary>
