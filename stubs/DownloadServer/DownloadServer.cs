@@ -94,7 +94,7 @@ namespace LannoVel.Simulated
 			{
 				Stream stream = client.GetStream();
 				var request = ReadRequest(stream);
-				if (request?[0] == "CONNECT")
+				if (request[0] == "CONNECT")
 				{
 					// The client speaks TLS once the tunnel is open, then sends its request in it.
 					stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
@@ -103,7 +103,7 @@ namespace LannoVel.Simulated
 					stream = tls;
 					request = ReadRequest(stream);
 				}
-				if (request == null || request.Length < 2)
+				if (request.Length < 2)
 					return;
 
 				var uri = new Uri(new Uri("http://localhost/"), request[1]);
