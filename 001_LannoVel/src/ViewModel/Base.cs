@@ -150,7 +150,7 @@ namespace LannoVel.ViewModel
 
                 // Used to bootload dongle, if version is different (not necessarily newer)
                 //
-                bool bSlaveIsOlVersion = true;
+                bool bSlaveIsOldVersion = true;
 
                 // Bootloading will fail (hang), if we never communicate with flash programing device, im idle
                 // So we need to store some phases, that we can do the communication, regardless of wether we 
@@ -224,7 +224,7 @@ namespace LannoVel.ViewModel
                     if (version.major != MT.Data.master.version.major ||
                         version.minor != MT.Data.master.version.minor)
                     {
-                        bSlaveIsOlVersion = true;
+                        bSlaveIsOldVersion = true;
                     }
                 }
 
@@ -239,7 +239,7 @@ namespace LannoVel.ViewModel
 
                 // With the current initial value this condition always holds, so
                 // WriteConfiguration is always queued last.
-                if (bSlaveIsOlVersion || Config.Firmware.Flags.ForceUpgrade)
+                if (bSlaveIsOldVersion || Config.Firmware.Flags.ForceUpgrade)
                 {
                     Config.Device.Upgrade.Phases.Enqueue(Config.Device.Upgrade.PhaseType.WriteConfiguration);
                 }

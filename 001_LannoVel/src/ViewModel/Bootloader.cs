@@ -18,7 +18,7 @@ namespace LannoVel.ViewModel
     /// </summary>
     public class Bootloader : Base
     {
-        bool BootloadingSuccess, ContinueBootloadiing;
+        bool BootloadingSuccess, ContinueBootloading;
         
         public Bootloader(Model.Dalmeren.Device mt) : base(mt) {}
 
@@ -36,13 +36,13 @@ namespace LannoVel.ViewModel
                 try
                 {
                     // Cleared each pass; only a phase that sets it again keeps the loop going.
-                    ContinueBootloadiing = false;
+                    ContinueBootloading = false;
                     EventHandler.HidConnectionStateChangeSemaphore.Wait("DoInstall");
                     sleep = DoInstallHelper(progress);
                 }
                 finally
                 {
-                    if (!ContinueBootloadiing)
+                    if (!ContinueBootloading)
                     {
                         // True from the helper means the device is reset and left; false means it
                         // was dropped from the device list to be found again.
@@ -76,7 +76,7 @@ namespace LannoVel.ViewModel
                     // Released in finally so a thrown phase never leaves the semaphore held.
                     EventHandler.HidConnectionStateChangeSemaphore.Release("DoInstall");
                 }
-            } while (ContinueBootloadiing);
+            } while (ContinueBootloading);
             return BootloadingSuccess;
         }
         
@@ -191,7 +191,7 @@ namespace LannoVel.ViewModel
                             Phase++;
                             Phases.Dequeue();
                             // Moves straight on to the next phase without leaving DoInstall.
-                            ContinueBootloadiing = true;
+                            ContinueBootloading = true;
                         }
 
                     break;

@@ -733,7 +733,7 @@ namespace LannoVel.ViewModel
 			return button;
 		}
 
-		public void RelaseVirtualButton(mt_button_names_t button) {
+		public void ReleaseVirtualButton(mt_button_names_t button) {
 			RemoveAction(button);
 		}
 
@@ -954,7 +954,7 @@ namespace LannoVel.ViewModel
 				} //foreach usage
 			}
 			EventHandler.OnConnectionAction("");
-			if (UpateDeviceLists(CurrentDevices)) {
+			if (UpdateDeviceLists(CurrentDevices)) {
 				EventHandler.OnConnectedStateChanged("OnHidConnectionStateChange");
 			} else {
 				Utils.WriteLine("OnHidConnectionStateChange: No change");
@@ -962,7 +962,7 @@ namespace LannoVel.ViewModel
 
 		}
 
-		private static bool UpateDeviceLists(Dictionary<String, Model.Dalmeren.Device> CurrentDevices) {
+		private static bool UpdateDeviceLists(Dictionary<String, Model.Dalmeren.Device> CurrentDevices) {
 			var changed = false;
 			var removed = new List<String>();
 
@@ -1859,11 +1859,11 @@ namespace LannoVel.ViewModel
 			var action = GetAction(name);
 			switch (action.type) {
 			case Model.ProgramType.program_type_edge_scroll_web:
-				RelaseVirtualButton(action.AltButton);
+				ReleaseVirtualButton(action.AltButton);
 				break;
 			case Model.ProgramType.program_type_shift_functions:
 				foreach (var v in action.To) {
-					RelaseVirtualButton(v);
+					ReleaseVirtualButton(v);
 				}
 				break;
 			}

@@ -67,7 +67,7 @@ namespace LannoVel.ViewModel
         {
             // Nothing allocated, so there is no slot to hand back or pair to remove.
             if (cfg.Name == mt_button_names_t.mt_button_undefined) return;
-            ViewModel.RelaseVirtualButton(Name);
+            ViewModel.ReleaseVirtualButton(Name);
             var action = ViewModel.GetAction(ownerButton);
             var index = action.From.IndexOf(realButton);
             if (index != -1)
