@@ -401,17 +401,17 @@ namespace LannoVel.ViewModel
             var size = (uint)firm.Length;
             var crcs = data.crc;
             
-            var vend = meta.Version;
+            var version = meta.Version;
 
             progress.Report(0);
             
-            Utils.WriteLine(string.Format("Bootloader: Write start: 0x{0:x} {1} {2} {3:x08}", addr, size, vend, crcs));
+            Utils.WriteLine(string.Format("Bootloader: Write start: 0x{0:x} {1} {2} {3:x08}", addr, size, version, crcs));
             MT.HID.Open();
-            MT.HID.Write(p.WriteStart(addr, size, (ushort)vend, crcs, data.iv));
+            MT.HID.Write(p.WriteStart(addr, size, (ushort)version, crcs, data.iv));
             
-            byte[] x = MT.HID.Read();
+            byte[] reply = MT.HID.Read();
             // Byte 1 and byte 2 of the reply must both be zero for the download to start.
-            if (x[1] != 0 || x[2] != 0)
+            if (reply[1] != 0 || reply[2] != 0)
             {
                 throw new FailedDownload("Could not initiate download");
             }
@@ -436,7 +436,7 @@ namespace LannoVel.ViewModel
                     {
                         MT.HID.Write(p.WriteData(payload));
 
-                        x = MT.HID.Read();
+                        reply = MT.HID.Read();
                     }
                     catch (ReadTimeout ex)
                     {
@@ -451,9 +451,9 @@ namespace LannoVel.ViewModel
 
                     // Byte 2 may be 0 or 16; any other value, or a nonzero byte 1, aborts the
                     // download.
-                    if (x[1] != 0 || (x[2] != 0 && x[2] != 16))
+                    if (reply[1] != 0 || (reply[2] != 0 && reply[2] != 16))
                     {
-                        Utils.WriteLine("Bootloader: Failed, got message: {0}", BitConverter.ToString(x));
+                        Utils.WriteLine("Bootloader: Failed, got message: {0}", BitConverter.ToString(reply));
                         throw new FailedDownload("Error writing to device");
                     }
                     

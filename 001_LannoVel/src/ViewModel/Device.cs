@@ -126,8 +126,8 @@ namespace LannoVel.ViewModel
 		}
 
 		private void InitializeViewModelPart() {
-			var foo = MT.HW.MT_HAS_KEYBOARD;
-			var bar = MT.HW.MT_HAS_ANALOG_CLICK;
+			var hasKeyboard = MT.HW.MT_HAS_KEYBOARD;
+			var hasAnalogClick = MT.HW.MT_HAS_ANALOG_CLICK;
 
 			this.ProfileCollectionDirty = false;
 			this.ConfigurationDirty     = false;
@@ -1021,11 +1021,11 @@ namespace LannoVel.ViewModel
 			case Model.Device.Class.Tester:
 				// The revision key is the HID major shifted into the high nibble, so major 2 gives
 				// 0x20. An unknown key throws and the device is skipped.
-				var revstr = (dev.HidVersion.major << 4);
-				if (!dev.Meta.HW.ContainsKey(revstr)) {
-					throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Uknown HW revison {0}", revstr));
+				var revkey = (dev.HidVersion.major << 4);
+				if (!dev.Meta.HW.ContainsKey(revkey)) {
+					throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Uknown HW revison {0}", revkey));
 				}
-				dev.HW = dev.Meta.HW[revstr];
+				dev.HW = dev.Meta.HW[revkey];
 				dev.Data = new Model.Bootloader.DeviceData {
 					master = new Model.Bootloader.McuData {
 						role    = Model.Bootloader.McuData.Role.Master,
@@ -1040,11 +1040,11 @@ namespace LannoVel.ViewModel
 				if (dev.HidVersion.major > 1) {
 					throw new LannoVel.Exception.Device.InvalidVersion(string.Format("Uknown FW major version {0}", dev.HidVersion.major));
 				}
-				revstr = (dev.HidVersion.major << 4);
-				if (!dev.Meta.HW.ContainsKey(revstr)) {
-					throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Uknown HW revison {0}", revstr));
+				revkey = (dev.HidVersion.major << 4);
+				if (!dev.Meta.HW.ContainsKey(revkey)) {
+					throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Uknown HW revison {0}", revkey));
 				}
-				dev.HW = dev.Meta.HW[revstr];
+				dev.HW = dev.Meta.HW[revkey];
 				dev.Data = new Model.Bootloader.DongleData {
 					revision = new Firmware.C.hardware_version_t(dev.HID.PID, (Byte)dev.HW.Revision),
 					master = new Model.Bootloader.McuData {

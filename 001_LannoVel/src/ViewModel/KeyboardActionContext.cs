@@ -21,25 +21,25 @@ namespace LannoVel.ViewModel
             // 35 plus "...", 38 characters.
             get
             {
-                var a = LongText;
+                var text = LongText;
 
-                if (a.Contains("\n"))
+                if (text.Contains("\n"))
                 {
-                    a = (a.Split('\n')[0]) + "...";
+                    text = (text.Split('\n')[0]) + "...";
                 }
                 
                 // Runs after the newline cut, so "a\r\nb" ends as "a" plus "...".
-                if (a.Contains("\r"))
+                if (text.Contains("\r"))
                 {
-                    a = (a.Split('\r')[0]) + "...";
+                    text = (text.Split('\r')[0]) + "...";
                 }
                 
-                if (a.Length > 40)
+                if (text.Length > 40)
                 {
-                    a = a.Substring(0, 35) + "...";
+                    text = text.Substring(0, 35) + "...";
                 }
 
-                return func(a);
+                return func(text);
             }
         }
     }
