@@ -107,8 +107,7 @@ namespace LannoVel.ViewModel
 
         public virtual void SetButtonFunction(string function)
         {
-            var representation = Create(ViewModel, Name, function);
-            Action = representation;
+            Action = Create(ViewModel, Name, function);
             // This goes beyond this context's own refresh and asks the device for a GUI update.
             this.ViewModel.OnDoUpdateGUI();
         }

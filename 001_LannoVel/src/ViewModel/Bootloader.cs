@@ -467,7 +467,7 @@ namespace LannoVel.ViewModel
                 Config.Device.Flags.ShowMessageInteraction = showMessageInteraction;
             }
             
-            Utils.WriteLine("Bootloader: Upgrade done", Array.Empty<object>());
+            Utils.WriteLine("Bootloader: Upgrade done");
             progress.Report(1);
             Thread.Sleep(MT.Data.slave.in_boot ? 500 : 42);
 

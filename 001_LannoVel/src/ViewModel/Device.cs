@@ -487,10 +487,9 @@ namespace LannoVel.ViewModel
 				return this.SelectedProfile.Configuration.EdgeScroll.start_allways;
 			}
 			set {
-				var setter = new Action<Configuration>((config) => {
+				ChangeValue("EdgeScrollStartAllways", (Configuration config) => {
 					config.EdgeScroll.start_allways = value;
 				});
-				ChangeValue("EdgeScrollStartAllways", setter);
 			}
 		}
 
@@ -863,8 +862,7 @@ namespace LannoVel.ViewModel
 				// again on every connection change.
 				if (Model.Dalmeren.Device.All.ContainsKey(d.Key)) {
 					var device_t = Model.Dalmeren.Device.All[d.Key];
-					var str = string.Format("Reusing: {2} {0:x04}:{1:x04}", d.VID, d.PID, d.Product);
-					Utils.WriteLine(str);
+					Utils.WriteLine(string.Format("Reusing: {2} {0:x04}:{1:x04}", d.VID, d.PID, d.Product));
 					CurrentDevices.Add(device_t.Key, device_t);
 					continue;
 				}
@@ -874,8 +872,7 @@ namespace LannoVel.ViewModel
 				foreach (uint u in d.Usages) {
 					var usage_page = (UInt16)((u >> 16) & 0xffff);
 					var usage_id = (UInt16)(u & 0xffff);
-					var str = string.Format("Found: {2} {0:x04}:{1:x04} {3:x04}:{4:x04}", d.VID, d.PID, d.Product, usage_page, usage_id);
-					Utils.WriteLine(str);
+					Utils.WriteLine(string.Format("Found: {2} {0:x04}:{1:x04} {3:x04}:{4:x04}", d.VID, d.PID, d.Product, usage_page, usage_id));
 
 					EventHandler.OnConnectionAction("ConnectionActionFoundDevice");
 
@@ -1788,7 +1785,7 @@ namespace LannoVel.ViewModel
 		/// </summary>
 		public void SaveProfiles() {
 			if (this.SelectedProfile != null && MT.FW.MT_HAS_NEW_CONFIG_TYPE) {
-				this.SelectedProfile.CRC = string.Format(String.Format("{0:x08}", MT.Data.crc_eeprom));
+				this.SelectedProfile.CRC = String.Format("{0:x08}", MT.Data.crc_eeprom);
 			}
 			FileIO.Write(MT.ProfileFileName, ProfileCollection);
 			ProfileCollectionDiscVersion = Utils.DeepCopy(this.ProfileCollection);
