@@ -259,7 +259,7 @@ namespace LannoVel.ViewModel
 
                 case PhaseType.YABL:
 
-                    if (MT.HID.PID == 0xb008)
+                    if (MT.HID.PID == API.MT_PID_YABL)
                     {
                         Phase++;
                         Phases.Dequeue();

@@ -719,10 +719,11 @@ namespace LannoVel.ViewModel
 			if (type == Model.ProgramType.program_type_edge_scroll ||
 			    type == Model.ProgramType.program_type_edge_scroll_web ||
 			    type == Model.ProgramType.program_type_shift_functions) {
-				// Virtual buttons are taken from mt_n_physical_buttons up to 30 inclusive, and the
-				// first one without an action wins. The result is mt_button_undefined when none is
-				// free or when the action type does not own virtual buttons.
-				for (var candidate = mt_button_names_t.mt_n_physical_buttons; (int)candidate <= 30; candidate++) {
+				// Virtual buttons are taken from mt_n_physical_buttons up to mt_button_virtual_e
+				// inclusive, and the first one without an action wins. The result is
+				// mt_button_undefined when none is free or when the action type does not own
+				// virtual buttons.
+				for (var candidate = mt_button_names_t.mt_n_physical_buttons; candidate <= mt_button_names_t.mt_button_virtual_e; candidate++) {
 					if (!HasAction(candidate)) {
 						button = candidate;
 						break;
