@@ -32,11 +32,11 @@ namespace LannoVel.Model
 				// Enum.Parse is case-sensitive here. If the attribute is missing or unknown, the
 				// lookup is retried with a "revision" attribute. If that fails too, its exception
 				// reaches the caller.
-				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), (string)reader.GetAttribute(key_name));
+				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), reader.GetAttribute(key_name));
 			} catch (System.Exception e) {
 				Utils.PrintException(e, true, true);
 				// try as a version 
-				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), (string)reader.GetAttribute("revision"));
+				return (LannoVel.Firmware.mt_button_names_t)Enum.Parse(typeof(LannoVel.Firmware.mt_button_names_t), reader.GetAttribute("revision"));
 			}
 		}
 
