@@ -113,7 +113,7 @@ namespace LannoVel.Model
                 var name = thisFields[i].Name;
                 // Arrays compare by reference, so remap is compared element by element through its
                 // string form instead.
-                if (name?.ToString() == "remap")
+                if (name == "remap")
                 {
                     if (!ScanCodeMap.SequenceEqual(other.ScanCodeMap))
                     {
