@@ -210,11 +210,11 @@ namespace LannoVel.Model
 					{
 						Config.Device.Upgrade.Phases.Enqueue( Config.Device.Upgrade.PhaseType.Primary );
 					}
-					else if( vm.MT.HID.PID == 0xb008 ) // 45064
+					else if( vm.MT.HID.PID == LannoVel.Firmware.API.MT_PID_YABL )
 					{
 						Config.Device.Upgrade.Phases.Enqueue( Config.Device.Upgrade.PhaseType.Primary );
 					}
-					else if( vm.MT.HID.PID == 0xb009 ) // 45065
+					else if( vm.MT.HID.PID == LannoVel.Firmware.API.MT_PID_BL_STM )
 					{
 						vm.MT.Data.master.in_boot = true;
 						Config.Device.Upgrade.Phases.Enqueue( Config.Device.Upgrade.PhaseType.Primary );
