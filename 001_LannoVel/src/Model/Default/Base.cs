@@ -34,10 +34,6 @@ namespace LannoVel.Model.Default
 				dst.config.usbrcosc = src.config.usbrcosc;
 				dst.config.radio_sn = src.config.radio_sn;
 			}
-			else
-			{
-				_ = Config.Device.Enable.Test;
-			}
 			if( Target.Platform == Target.PlatformType.MacOS && mt.FW.MT_HAS_NEW_CONFIG_TYPE )
 			{
 				dst.flags.mac_mode = true;
