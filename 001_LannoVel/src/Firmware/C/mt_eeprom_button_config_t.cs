@@ -55,9 +55,9 @@ namespace LannoVel.Firmware.C
             {
                 return (byte)Enum.Parse(typeof(T), t.ToString());
             }
-            catch (System.Exception _)
+            catch (System.Exception ex)
             {
-                Utils.PrintException(_, true, true);
+                Utils.PrintException(ex, true, true);
                 return 0;
             }
         }
@@ -72,9 +72,9 @@ namespace LannoVel.Firmware.C
                 var r = Enum.GetName(typeof(T), Enum.Parse(typeof(T), s));
                 return (ProgramType)Enum.Parse(typeof(ProgramType), r);
             }
-            catch (System.Exception _)
+            catch (System.Exception ex)
             {
-                Utils.PrintException(_, true, true);
+                Utils.PrintException(ex, true, true);
                 return ProgramType.program_type_undefined;
             }
         }

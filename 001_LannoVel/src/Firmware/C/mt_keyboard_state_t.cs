@@ -30,9 +30,9 @@ namespace LannoVel.Firmware.C
                     // per slot, so the loop carries on.
                     scan_codes[i] = (ScanCode)data[i + 1];
                 }
-                catch (System.Exception _)
+                catch (System.Exception ex)
                 {
-                    Utils.PrintException(_, true, true);
+                    Utils.PrintException(ex, true, true);
                 }
 
                 // Bit 0 of byte 7 is Fn and bit 1 is rollover; both reads sit outside the loop and
@@ -80,18 +80,17 @@ namespace LannoVel.Firmware.C
                 var res = "";
                 foreach (var sc in scan_codes)
                 {
-                    var s1  = sc.ToString();
-                    var sss = HID.GetScanCodeString(sc);
+                    var name = HID.GetScanCodeString(sc);
                     if (sc == ScanCode.ERROR_ROLL_OVER)
-                        sss = "ERROR_ROLL_OVER";
+                        name = "ERROR_ROLL_OVER";
 
                     // Codes that map to an empty string are skipped, so an all-zero report shows
                     // "NONE".
-                    if (sss != "")
+                    if (name != "")
                     {
                         if (res != "")
                             res += " + ";
-                        res += sss;
+                        res += name;
                     }
                 }
 
