@@ -34,10 +34,10 @@ namespace LannoVel.Firmware.C
 
         public byte[] GetBytes()
         {
-            var i = Enumerable.Repeat<byte>(0xff, 2).ToArray();
-            i[0] = rev;
-            i[1] = hw;
-            return i;
+            var data = Enumerable.Repeat<byte>(0xff, 2).ToArray();
+            data[0] = rev;
+            data[1] = hw;
+            return data;
         }
 
         public ushort Raw { get { return (ushort)((hw << 8) + rev); } }
