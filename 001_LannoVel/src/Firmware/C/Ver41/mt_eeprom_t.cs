@@ -43,9 +43,7 @@ namespace LannoVel.Firmware.C.Ver41
         {
             get
             {
-                var result = buttons;
-
-                return result;
+                return buttons;
             }
         }
         mt_eeprom_keyboard_t IEeprom.Keyboard
@@ -60,9 +58,7 @@ namespace LannoVel.Firmware.C.Ver41
             get
             {
                 // User fields are layered onto the area built from the factory fields.
-                var result = user_config.Get(factory_config.Config);
-
-                return result;
+                return user_config.Get(factory_config.Config);
             }
             set
             {

@@ -112,9 +112,7 @@ namespace LannoVel.Firmware.C.Ver42
         {
             get
             {
-                var result = buttons;
-
-                return result;
+                return buttons;
             }
         }
         mt_eeprom_keyboard_t IEeprom.Keyboard
@@ -129,9 +127,7 @@ namespace LannoVel.Firmware.C.Ver42
             get
             {
                 // User fields are layered onto the area built from the factory fields.
-                var result = user_config.Get(factory_config.Config);
-
-                return result;
+                return user_config.Get(factory_config.Config);
             }
             set
             {
