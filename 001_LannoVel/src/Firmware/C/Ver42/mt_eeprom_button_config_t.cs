@@ -66,7 +66,7 @@ namespace LannoVel.Firmware.C.Ver42
         {
             get
             {
-                int i = (int)Upper;
+                int i = Upper;
                 if ((i & 0x80) != 0)
                     i |= ~0xFF;
                 return i;
