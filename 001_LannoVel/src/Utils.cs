@@ -573,19 +573,19 @@ namespace LannoVel
         /// </summary>
         public static void FirmwareBox(string semver, Model.Dalmeren.Device mt, Architecture master, Architecture slave, Action<C.version_t> func)
         {
-            Model.Bootloader.Meta masterVersionMata = master == Architecture.undefined ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, master);
+            Model.Bootloader.Meta masterVersionMeta = master == Architecture.undefined ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, master);
             Model.Bootloader.Meta slaveVersionMeta = slave == Architecture.undefined ? null : Model.Bootloader.Versions.GetVersionData(mt.HwRevision, slave);
             var lang = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
             var title = tr.Get("NewFirmwareDialogTitle");
             var content = new List<(string, string)>();
-            var meta = masterVersionMata;
-            if (masterVersionMata is object && slaveVersionMeta is object)
+            var meta = masterVersionMeta;
+            if (masterVersionMeta is object && slaveVersionMeta is object)
             {
-                meta = (masterVersionMata.Version < slaveVersionMeta.Version) ? slaveVersionMeta : masterVersionMata;
+                meta = (masterVersionMeta.Version < slaveVersionMeta.Version) ? slaveVersionMeta : masterVersionMeta;
             }
-            else if (masterVersionMata is object)
+            else if (masterVersionMeta is object)
             {
-                meta = masterVersionMata;
+                meta = masterVersionMeta;
             }
             else
             {
@@ -602,13 +602,13 @@ namespace LannoVel
             {
                 content.Add(("NewLine", ""));
                 var versionString = "";
-                if (masterVersionMata is object)
+                if (masterVersionMeta is object)
                 {
-                    versionString += string.Format("{0}: {1} ({2}) -> {3}  ({4})", mt.Data.master.arch, mt.Data.master.version, MakeHexString(mt.Data.master.crc), masterVersionMata.Version, MakeHexString(masterVersionMata.crc));
+                    versionString += string.Format("{0}: {1} ({2}) -> {3}  ({4})", mt.Data.master.arch, mt.Data.master.version, MakeHexString(mt.Data.master.crc), masterVersionMeta.Version, MakeHexString(masterVersionMeta.crc));
                 }
                 if (slaveVersionMeta is object)
                 {
-                    if (masterVersionMata is object)
+                    if (masterVersionMeta is object)
                     {
                         versionString += "\n";
                     }
@@ -617,22 +617,22 @@ namespace LannoVel
                 content.Add(("Text", versionString));
                 content.Add(("NewLine", ""));
             }
-            if (masterVersionMata is object)
+            if (masterVersionMeta is object)
             {
                 var des = "";
-                if (masterVersionMata.Description.ContainsKey(lang))
+                if (masterVersionMeta.Description.ContainsKey(lang))
                 {
-                    des = masterVersionMata.Description[lang];
+                    des = masterVersionMeta.Description[lang];
                 }
-                else if (masterVersionMata.Description.ContainsKey("en"))
+                else if (masterVersionMeta.Description.ContainsKey("en"))
                 {
-                    des = masterVersionMata.Description["en"];
+                    des = masterVersionMeta.Description["en"];
                 }
                 content.Add(("Italic", des));
             }
             if (slaveVersionMeta is object)
             {
-                if (masterVersionMata is object)
+                if (masterVersionMeta is object)
                 {
                     content.Add(("NewLine", ""));
                 }
