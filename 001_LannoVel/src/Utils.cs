@@ -11,7 +11,7 @@ using LannoVel.Firmware;
 using C = LannoVel.Firmware.C;
 using System.Xml;
 using System.Xml.Serialization;
-using LoadVersionsCallback = LannoVel.Meta.UrlLoader<LannoVel.Model.Bootloader.Versions>;
+using BootloaderVersionsLoader = LannoVel.Meta.UrlLoader<LannoVel.Model.Bootloader.Versions>;
 
 namespace LannoVel
 {
@@ -500,7 +500,7 @@ namespace LannoVel
                 {
                     Config.Application.Flags.Internal = internalFlags;
                     // Force fw download
-                    LoadVersionsCallback.ForceDownloadVersionDataFile = true;
+                    BootloaderVersionsLoader.ForceDownloadVersionDataFile = true;
                 }
             }
         }
