@@ -306,7 +306,7 @@ namespace LannoVel
 			static public string RemoteURL => string.Format( URL.Base + "/" + RemoteFileName );
 			static private string VersionType => Config.Application.Flags.Internal ? "Internal" : "Public";
 			static public string LocalFileName => string.Format( Dir.Version + "/" + VersionType + ".xml" );
-			static public string RemoteFileName => string.Format( string.Format( "Versions-{0}-gen-{1}.xml", VersionType, Config.Application.FileGeneration ));
+			static public string RemoteFileName => string.Format( "Versions-{0}-gen-{1}.xml", VersionType, Config.Application.FileGeneration );
 			static public class Flags
 			{
 				public static bool DownloadFirmware = true;
