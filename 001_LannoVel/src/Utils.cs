@@ -178,8 +178,7 @@ namespace LannoVel
                 // The async call is wrapped in Task.Run and waited on with .Result. The request
                 // then runs outside the caller's synchronization context, so waiting on it does
                 // not need that context.
-                var t0 = Task.Run(async () => await client.GetAsync(url));
-                using (var response = t0.Result)
+                using (var response = Task.Run(async () => await client.GetAsync(url)).Result)
                 { 
                     using (var content = response.Content)
                     {
@@ -187,8 +186,7 @@ namespace LannoVel
                         {
                             throw new Exception.Firmware.HttpError(String.Format("Server error: {0}", response));
                         }
-                        var t1 = Task.Run(async () => await content.ReadAsStreamAsync());
-                        var stream = t1.Result;
+                        var stream = Task.Run(async () => await content.ReadAsStreamAsync()).Result;
                         func(stream);
                     }
                 }
@@ -519,9 +517,8 @@ namespace LannoVel
             hasShownNewVersion = true;
             Model.Application.Meta meta = Model.Application.Versions.GetVersionData();
             var lang = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
-            var appName = Target.Instance.AppName;
+            var title = Target.Instance.AppName;
             var version = Target.Instance.Version;
-            var title = appName;
             var content = new List<(string, string)>() {
                 ("Text", string.Format("Current version is {0}, the new version available is {1} released at {2}", version, meta.Version, meta.Date)),
                 ("Link", meta.URL)
