@@ -7,7 +7,7 @@ namespace LannoVel.Mac.Wrappers
 	[Register ("Device")]
 	public class Device: NSObject
 	{
-		private Model.Dalmeren.Device PRIRONOR;
+		private Model.Dalmeren.Device device;
 
 		/// <summary>
 		/// The FW and HW wrappers are built once here, so bindings keep seeing these objects unless
@@ -15,19 +15,19 @@ namespace LannoVel.Mac.Wrappers
 		/// </summary>
 		public Device (Model.Dalmeren.Device mt)
 		{
-			PRIRONOR = mt;
+			device = mt;
 
-			FW = new FirmwareCharacteristics (PRIRONOR.FW);
-			HW = new HardwareCharacteristics (PRIRONOR.HW);
+			FW = new FirmwareCharacteristics (device.FW);
+			HW = new HardwareCharacteristics (device.HW);
 		}
 
-		[Export ("Name")]   public string Name   => PRIRONOR.Name;
-		[Export ("Serial")] public string Serial => PRIRONOR.Serial;
+		[Export ("Name")]   public string Name   => device.Name;
+		[Export ("Serial")] public string Serial => device.Serial;
 		/// <summary>
 		/// The double cast needs the model Image to already be an NSImage at run time, otherwise an
 		/// InvalidCastException is thrown.
 		/// </summary>
-		[Export ("Image")]  public NSImage Image => (NSImage)(object)PRIRONOR.Image;
+		[Export ("Image")]  public NSImage Image => (NSImage)(object)device.Image;
 		[Export ("FW")]     public FirmwareCharacteristics FW { get; set; }
 		[Export ("HW")]     public HardwareCharacteristics HW { get; set; }
 	}

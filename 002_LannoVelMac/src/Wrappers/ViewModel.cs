@@ -19,7 +19,7 @@ namespace LannoVel.Mac.Wrappers
     {
         /// <summary>
         /// The export name is the key-value coding key that bindings use. Renaming the export
-        /// breaks every binding that refers to "PRIRONOR".
+        /// breaks every binding that refers to "MT".
         /// </summary>
         [Export ("MT")]
         public Wrappers.Device MT { get; set; }
