@@ -24,10 +24,10 @@ namespace LannoVel.Mac.Wrappers
 		[Export ("Name")]   public string Name   => device.Name;
 		[Export ("Serial")] public string Serial => device.Serial;
 		/// <summary>
-		/// The double cast needs the model Image to already be an NSImage at run time, otherwise an
+		/// The cast needs the model Image to already be an NSImage at run time, otherwise an
 		/// InvalidCastException is thrown.
 		/// </summary>
-		[Export ("Image")]  public NSImage Image => (NSImage)(object)device.Image;
+		[Export ("Image")]  public NSImage Image => (NSImage)device.Image;
 		[Export ("FW")]     public FirmwareCharacteristics FW { get; set; }
 		[Export ("HW")]     public HardwareCharacteristics HW { get; set; }
 	}

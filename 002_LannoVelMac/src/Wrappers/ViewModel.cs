@@ -184,15 +184,14 @@ namespace LannoVel.Mac.Wrappers
         }
 
         /// <summary>
-        /// VM is cast explicitly to NoDevice here, not used as Device. If VM holds another type,
-        /// both the get and the set throw InvalidCastException. If VM is null, the cast passes and
-        /// the member access throws NullReferenceException.
+        /// TraceToFile is the NoDevice setting that the Device view model inherits. If VM is null,
+        /// both the get and the set throw NullReferenceException.
         /// </summary>
         [Export ("TraceToFile")]
         public bool TraceToFile
         {
-            get { return ((NoDevice)VM).TraceToFile; }
-            set { ((NoDevice)VM).TraceToFile = value; }
+            get { return VM.TraceToFile; }
+            set { VM.TraceToFile = value; }
         }
 
         /// <summary>
