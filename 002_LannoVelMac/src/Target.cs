@@ -125,7 +125,7 @@ namespace LannoVel.Mac
 						yield return d.Value;
 
 				// USB devices go here
-				var list = DeviceList.Local.GetHidDevices(vendorID:3364);
+				var list = DeviceList.Local.GetHidDevices(vendorID:LannoVel.Firmware.API.MT_USB_VID);
 				foreach (var d in list)
 					yield return new LannoVel.Mac.USB(d);
 			}
