@@ -199,10 +199,10 @@ namespace LannoVel.Mac
 		override public Task<T> Read<T>(object file)
 		{
 			var xml = new XmlSerializer(typeof(T));
-   			using (var sw = new StreamReader((file as NSUrl).Path))
+   			using (var sr = new StreamReader((file as NSUrl).Path))
 			{
 				var tcs = new TaskCompletionSource<T>();
-				tcs.SetResult((T)xml.Deserialize(sw));
+				tcs.SetResult((T)xml.Deserialize(sr));
 				return tcs.Task;
 			}
 		}
@@ -279,9 +279,8 @@ namespace LannoVel.Mac
 		/// </summary>
 		public static string GetStackPanel(List<(string,string)> content) {
 			var txt = "";
-			foreach(var content1 in content) {
-				var dtat = content1.Item2;
-				txt += dtat;
+			foreach(var entry in content) {
+				txt += entry.Item2;
 			}
 			return txt;
 		}
@@ -384,9 +383,9 @@ namespace LannoVel.Mac
 		override public void SetViewDeviceSelector()
 		{
 			// Shows the first device of the Device class; this throws if there is none.
-			var sec = LannoVel.Model.Dalmeren.Device.Devices[LannoVel.Model.Device.Class.Device].GetEnumerator();
-			sec.MoveNext();
-			SetViewDevice(sec.Current.Value);
+			var enumerator = LannoVel.Model.Dalmeren.Device.Devices[LannoVel.Model.Device.Class.Device].GetEnumerator();
+			enumerator.MoveNext();
+			SetViewDevice(enumerator.Current.Value);
 		}
 
 		override public void SetViewBootloader(LannoVel.Model.Dalmeren.Device mt)
