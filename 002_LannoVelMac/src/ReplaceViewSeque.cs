@@ -38,7 +38,7 @@ namespace LannoVel.Mac
 
             // Fills the container and resizes with it.
             vc.View.Frame = new CGRect(0, 0, mainVc.Content.Frame.Width, mainVc.Content.Frame.Height);
-            vc.View.AutoresizingMask = (NSViewResizingMask)( NSViewResizingMask.WidthSizable | NSViewResizingMask.HeightSizable );
+            vc.View.AutoresizingMask = NSViewResizingMask.WidthSizable | NSViewResizingMask.HeightSizable;
 
             mainVc.Content.AddSubview(vc.View);
         }
