@@ -66,7 +66,7 @@ namespace LannoVel.Mac
             TextChanged(null, null);
         }
 
-        int UpdateProgressBar()
+        int UpdateCounter()
         {
             string value = TextContent.StringValue;
             // Length is measured by the view model for this button, so it may differ from the
@@ -81,7 +81,7 @@ namespace LannoVel.Mac
         {
             // Over the maximum the field turns red and OK is disabled; exactly the maximum is
             // allowed.
-            if(UpdateProgressBar() > Maximum)
+            if(UpdateCounter() > Maximum)
             {
                 TextContent.BackgroundColor = NSColor.Red;
                 OkButton.Enabled = false;
