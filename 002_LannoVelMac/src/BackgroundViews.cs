@@ -52,22 +52,22 @@ namespace LannoVel.Mac
                 return;
 
             // Create animations
-            var initialColor = new CGColor (0.5f, 0.5f, 0.5f, 0.5f);
-            var intermediateColor = new CGColor (0, 0, 0, 0);
+            var greyColor = new CGColor (0.5f, 0.5f, 0.5f, 0.5f);
+            var clearColor = new CGColor (0, 0, 0, 0);
 
             // The first half fades from transparent to grey, the second from grey back to
             // transparent.
             var colorAnimation = CABasicAnimation.FromKeyPath ("color");
             colorAnimation.Duration = 0.5f;
-            colorAnimation.From = new NSObject(intermediateColor.Handle);
-            colorAnimation.To = new NSObject(initialColor.Handle);
+            colorAnimation.From = new NSObject(clearColor.Handle);
+            colorAnimation.To = new NSObject(greyColor.Handle);
 
             var colorAnimation2 = CABasicAnimation.FromKeyPath ("color");
             colorAnimation2.Duration = 0.5f;
             // Starts at 0.5 s so both halves fit into the 1 s group duration.
             colorAnimation2.BeginTime = 0.5f;
             colorAnimation2.From = colorAnimation.To;
-            colorAnimation2.To = new NSObject(intermediateColor.Handle);
+            colorAnimation2.To = new NSObject(clearColor.Handle);
             // Group animations
             target.Anim = new CAAnimationGroup ();
             // A large repeat count keeps the pulse running while the pointer stays on the control.
