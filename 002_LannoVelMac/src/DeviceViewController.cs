@@ -252,8 +252,8 @@ namespace LannoVel.Mac
                 for (int i = 0; i < count; i++)
                 {
                     var scanCode = this.ViewModel.MT.FW.OverloadableKeys[i];
-                    // Key names are consecutive enum values starting at MT_HID_CODE_First, so key
-                    // i maps to the i-th name after it.
+                    // Key names are consecutive enum values starting at mt_button_kbd_map_0, so
+                    // key i maps to mt_button_kbd_map_0 + i.
                     var name = mt_button_names_t.mt_button_kbd_map_0 + i;
                     // Keys are split across two grids: the first half (rounded up) go to group
                     // one, the rest to group two, each indexed from row 0. Example: 11 keys gives
@@ -445,7 +445,7 @@ namespace LannoVel.Mac
             // update shift keys
             var config = this.ViewModel.SelectedProfile.Configuration;
             var button = mt_button_names_t.mt_button_1;
-            // Each NSBox in the shift tab stands for one button, in order from MT_BUTTON_1; the
+            // Each NSBox in the shift tab stands for one button, in order from mt_button_1; the
             // counter advances once per box, whether or not that box is shown.
             Target.DoIter<NSBox>(this.sf.View, (elem) =>
             {
