@@ -6,7 +6,7 @@ using LannoVel.Mac.Wrappers;
 namespace LannoVel.Mac
 {
     /// <summary>
-    /// Controller for the device view; every constructor path runs Initialize so ViewModel is set
+    /// Controller for the dongle view; every constructor path runs Initialize so ViewModel is set
     /// however the view is created.
     /// </summary>
     [Register("DongleViewController")]
