@@ -1413,8 +1413,8 @@ namespace LannoVel.Mac
             /// <param name="e"></param>
             protected virtual async void SelectionChanged(object sender, EventArgs e)
             {
-                var ac = sender as NSMenuItem;
-                var key = ac.Identifier;
+                var menuItem = sender as NSMenuItem;
+                var key = menuItem.Identifier;
                 Utils.WriteLine($"{nameof(SelectionChanged)} ({DataContext.Name}): {key}");
                 // SelectItem performs the item's action, which calls back here; the flag keeps
                 // that programmatic selection from creating an action.
@@ -1538,12 +1538,12 @@ namespace LannoVel.Mac
             /// <param name="e"></param>
             protected override void SelectionChanged(object sender, EventArgs e)
             {
-                var ac = sender as NSMenuItem;
-                var key = ac.Identifier;
+                var menuItem = sender as NSMenuItem;
+                var key = menuItem.Identifier;
                 // Copies the chosen item's key and title into the placeholder before the base
                 // handler runs.
                 Items[0].Identifier = key;
-                Items[0].Title = ac.Title;
+                Items[0].Title = menuItem.Title;
 
                 base.SelectionChanged(sender, e);
             }
