@@ -77,7 +77,7 @@ namespace LannoVel.Model.Test.Protocol
         }
         public Byte[] GetStatus() => this.Create(CMD_GET_STATUS, new Byte[] { });
 
-        public Firmware.C.Test.status_t UnpacktStatus(Byte[] data)
+        public Firmware.C.Test.status_t UnpackStatus(Byte[] data)
         {
             // Skips three header bytes, then converts the two step positions back to millimetres,
             // truncated to whole units.
