@@ -15,9 +15,9 @@ namespace LannoVel.Model.Protocol.Device
             return (serial,boardData);
         }
 
-        public Byte[]SetState(Byte a)
+        public Byte[] SetState(Byte state)
         {
-            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, a });
+            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, state });
         }
         public Byte[] WriteDPI(Byte dpi)
         {
@@ -91,7 +91,7 @@ namespace LannoVel.Model.Protocol.Device
         /// address are sent.
         /// </summary>
         public Byte[] WriteSignature(UInt32 addr,Byte val) => this.Create(addr > 255 ? (Byte) 0x95 : (Byte) 0x94, new byte[] {0x0e, 0x1c, 0x39, (Byte)(addr & 0xff), val});
-        public Byte[] ReadSignature(Byte ab, Byte pos) => this.Create(0xa0, new byte[] {0x0e, 0x1c, 0x39, ab,pos});
+        public Byte[] ReadSignature(Byte part, Byte pos) => this.Create(0xa0, new byte[] {0x0e, 0x1c, 0x39, part,pos});
     }
 
     public class Ver30 : Ver20
