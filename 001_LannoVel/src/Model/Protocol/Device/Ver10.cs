@@ -118,13 +118,13 @@ namespace LannoVel.Model.Protocol.Device
             // The top nibble is remapped onto other button bits. For example, 0x2000 becomes
             // 0x8000, 0x4000 becomes 0x800 and 0x8000 becomes 0x400. Bit 0x1000 is dropped.
             UInt16 t  =(UInt16) ( btns & 0xF000);
-            btns = (UInt16)((UInt16)btns & (UInt16)0xFFF);
+            btns = (UInt16)(btns & 0xFFF);
             if((t&0x2000)!=0)
-                btns = (UInt16)((UInt16)btns | (UInt16)0x8000);
+                btns = (UInt16)(btns | 0x8000);
             if((t&0x4000)!=0)
-                btns = (UInt16)((UInt16)btns | (UInt16)0x800);
+                btns = (UInt16)(btns | 0x800);
             if((t&0x8000) != 0)
-                btns = (UInt16)(((UInt16)btns | (UInt16)0x400));
+                btns = (UInt16)(btns | 0x400);
             return new Firmware.C.Ver42.debug_state_t{physical = new Firmware.C.mt_state_physical_t{buttons = btns, x = BitConverter.ToInt16(data, 2), y = BitConverter.ToInt16(data, 0)}};
         }
     }
