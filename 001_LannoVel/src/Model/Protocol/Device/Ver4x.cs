@@ -210,18 +210,18 @@ namespace LannoVel.Model.Protocol.Device
         {
             Utils.WriteLine("Message: ReadLiveData");
 
-            Byte flags=(Byte)0;
+            Byte flags=0;
             // Bit 0 requests optical registers and bit 1 requests a battery update. The optical
             // arguments are truncated to one byte.
             flags|=(Byte)(get_optical_registers ? 1 : 0);
             flags|=(Byte)(update_battery_value ? 2 : 0);
-            Byte debug=(Byte)0;
+            Byte debug=0;
             return this.Create(0xf7, new Byte[] { 0x01,debug,flags,(Byte) optical_device,(Byte)optical_extra_register });
         }
         public Byte[] ReadSlaveData()
         {
             Utils.WriteLine("Message: ReadSlaveData");
-            Byte debug=(Byte)0;
+            Byte debug=0;
             return this.Create(0xf7, new Byte[] { 0x02,debug});
         }
 
@@ -256,7 +256,7 @@ namespace LannoVel.Model.Protocol.Device
 
             // Bit 0 disables physical state reads, bit 1 prevents sleep, bit 2 forces radio and
             // bit 3 disables the engine.
-            Byte flags = (byte)0;
+            Byte flags = 0;
             flags |= (Byte)(physical_state_read_disabled ? 1 : 0);
             flags |= (Byte)(prevent_sleep_mode ? 2 : 0);
             flags |= (Byte)(force_radio ? 4 : 0);
