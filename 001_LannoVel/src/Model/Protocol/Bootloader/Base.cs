@@ -14,7 +14,7 @@ namespace LannoVel.Model.Protocol.Bootloader
         /// Every frame built here is PacketSize plus one byte, so the offsets used in WriteStart
         /// must stay below 65.
         /// </summary>
-        public override int PacketSize => (int) 0x40;
+        public override int PacketSize => 0x40;
 
         public abstract LannoVel.Model.Bootloader.DeviceData UnpackDeviceData(Byte[] data);
 
@@ -155,11 +155,11 @@ namespace LannoVel.Model.Protocol.Bootloader
             return boardData;
         }
 
-        public Byte[] SetUserArea(int rev) => SetUserArea (((UInt16) rev));
+        public Byte[] SetUserArea(int rev) => SetUserArea ((UInt16) rev);
         public Byte[] SetUserArea(UInt16 rev)
         {
             // The revision overwrites frame bytes 2-3 in host byte order.
-            var data = Create((Byte) 0xfb, new Byte[] {});
+            var data = Create(0xfb, new Byte[] {});
 
             BitConverter.GetBytes(rev).CopyTo(data, 2);
 
