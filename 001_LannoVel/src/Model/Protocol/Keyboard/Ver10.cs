@@ -53,11 +53,11 @@ namespace LannoVel.Model.Protocol.Keyboard
             // Modifier usage codes fill from index 5 onward, then the scan code follows them. With
             // both modifier groups set, the scan code lands at index 7.
             var i = 5;
-            if(((byte)mods & (byte)0x22)!=0){
+            if((mods & 0x22)!=0){
                 frame[i] = (byte)0xe1;
                 i++;
             }
-            if(((byte)mods & (byte)0x11)!=0){
+            if((mods & 0x11)!=0){
                 frame[i] = (byte)0xe0;
                 i++;
             }
