@@ -90,7 +90,7 @@ namespace LannoVel.Model.Protocol.Dongle
         public LannoVel.Model.Dongle.Data UnpackRadioSN(Byte[] msg)
         {
             var data = new LannoVel.Model.Dongle.Data{
-                battery = (((double)(((Byte)(msg[1]) * 16) * 1.41)) - 288.0) * 0.001,
+                battery = ((msg[1] * 16 * 1.41) - 288.0) * 0.001,
                 rssi = (Byte)(msg[2] & 0x1F),
                 sn = BitConverter.ToUInt32(msg,4)
             };
