@@ -20,7 +20,7 @@ namespace LannoVel.Model.Hardware
         /// Each read builds a new Device with fresh lists and dictionaries, so a caller that
         /// changes the result does not affect later reads.
         /// </summary>
-        new public static Device Descriptor {
+        public static Device Descriptor {
             get {
                 // ToDictionary throws if two HW entries share a Revision or two FW entries share a
                 // Version, so every entry added to those lists needs a unique key.

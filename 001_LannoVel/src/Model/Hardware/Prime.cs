@@ -18,7 +18,7 @@ namespace LannoVel.Model.Hardware
         /// Each read builds a new Device. ToDictionary throws if two HW entries share a Revision or
         /// two FW entries share a Version.
         /// </summary>
-        new public static Device Descriptor {
+        public static Device Descriptor {
             get {
                 // Prime has eight mt_buttons, one fewer than Flexible. The fork and scroll
                 // switches are kept in hidden_buttons, apart from the buttons the user assigns.
