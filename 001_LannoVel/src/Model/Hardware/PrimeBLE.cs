@@ -112,8 +112,8 @@ namespace LannoVel.Model.Hardware
 			public BaseFW(Device.Protocol protocol) : base(protocol, Device.Type.PrimeBLE, new Device.Eeprom { Size = 1024, ProgramAreaSize = 3 * 256 }) { }
 			
 			/// <summary>
-			/// Only this model turns config mode off explicitly. The other firmware bases in these
-			/// files leave it at the inherited value.
+			/// Config mode is turned off explicitly here, as on Alpha. Slim and the Type keyboard leave
+			/// it at the inherited value.
 			/// </summary>
 			public override bool MT_HAS_CONFIG_MODE => false;
 			public override bool MT_HAS_NEW_CONFIG_TYPE => true;
