@@ -164,7 +164,7 @@ namespace LannoVel.Model.Hardware
             public override ushort UsageId => 1;
 
             /// <summary>
-            /// Default action per button. The four hidden buttons get fixed actions here too, so
+            /// Default action per button. The click and three hidden buttons get actions too, so
             /// the map has ten entries against six configurable buttons. Only the main click is
             /// passed true.
             /// </summary>
