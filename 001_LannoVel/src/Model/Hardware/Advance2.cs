@@ -43,7 +43,7 @@ namespace LannoVel.Model.Hardware
         /// Both ids map to this one descriptor, so a device reporting either product id is treated
         /// as an Advance2 with the same revision and firmware tables.
         /// </summary>
-        public static ushort[] Pids = { 0x0B, 0x10 };
+        public static ushort[] Pids = { API.MT_PID_OLD_ADVANCE2, API.MT_PID_ADVANCE2 };
 
 
         /// <summary>

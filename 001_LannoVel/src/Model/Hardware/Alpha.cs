@@ -179,7 +179,7 @@ namespace LannoVel.Model.Hardware
         /// This product id is how a connected device is recognised as an Alpha. It must not appear
         /// in another model's Pids.
         /// </summary>
-        public static ushort[] Pids = {0x0012};
+        public static ushort[] Pids = {API.MT_PID_ALPHA};
 
         /// <summary>
         /// Descriptor is an expression-bodied property, so every read builds a fresh Device and

@@ -9,7 +9,7 @@ namespace LannoVel.Model.Hardware
         /// <summary>
         /// These product ids mark a bootloader; Device.IsBootloader checks against this array.
         /// </summary>
-        public static ushort[]                          Pids    = { 0xb007, 0xb009, 0xb008 };
+        public static ushort[]                          Pids    = { LannoVel.Firmware.API.MT_PID_BL_XMEGA, LannoVel.Firmware.API.MT_PID_BL_STM, LannoVel.Firmware.API.MT_PID_YABL };
 
         /// <summary>
         /// A fresh descriptor is built on each read; the dictionaries are keyed by revision and

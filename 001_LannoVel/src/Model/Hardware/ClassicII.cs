@@ -120,7 +120,7 @@ namespace LannoVel.Model.Hardware
         /// This product id is how a connected device is recognised as a Classic II. It must stay
         /// distinct from Alpha's.
         /// </summary>
-        public static ushort[] Pids = { 0x0013 };
+        public static ushort[] Pids = { API.MT_PID_CLASSIC_II };
 
         public static Model.Device.Factory.Device Descriptor => new Model.Device.Factory.Device
         {

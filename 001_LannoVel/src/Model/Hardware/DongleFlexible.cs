@@ -9,7 +9,7 @@ namespace LannoVel.Model.Hardware
         /// <summary>
         /// The Flexible dongle is recognised by this single product id.
         /// </summary>
-        public static ushort[]                          Pids    = { 0x0007 };
+        public static ushort[]                          Pids    = { LannoVel.Firmware.API.MT_PID_FLEX_DONGLE };
 
         /// <summary>
         /// The descriptor is rebuilt on each read; duplicate revisions or versions in the lists

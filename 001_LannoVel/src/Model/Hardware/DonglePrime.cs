@@ -9,7 +9,7 @@ namespace LannoVel.Model.Hardware
         /// <summary>
         /// The Prime dongle is recognised by this single product id.
         /// </summary>
-        public static ushort[]                          Pids    = { 0x0001 };
+        public static ushort[]                          Pids    = { LannoVel.Firmware.API.MT_PID_DONGLE };
 
         /// <summary>
         /// The descriptor is rebuilt on each read; duplicate revisions or versions would make

@@ -59,7 +59,7 @@ namespace LannoVel.Model.Hardware
         /// USB product id used to recognise a connected Flexible. Each id should belong to only one
         /// model, or a connected unit could match more than one descriptor.
         /// </summary>
-        public static ushort[] Pids = { 0x0008 };
+        public static ushort[] Pids = { API.MT_PID_OLD_FLEXIBLE };
 
         /// <summary>
         /// Each entry becomes one key in Descriptor.HW by its Revision. Rev10 is the only revision

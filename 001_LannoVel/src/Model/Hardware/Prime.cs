@@ -55,7 +55,7 @@ namespace LannoVel.Model.Hardware
         /// <summary>
         /// Either product id identifies a Prime. Neither may also be listed under another model.
         /// </summary>
-        public static ushort[] Pids = { 0x0009, 0x0011 };
+        public static ushort[] Pids = { API.MT_PID_OLD_PRIME, API.MT_PID_PRIME };
 
         /// <summary>
         /// Revisions 0x20 through 0x60. Each Revision must be unique, or building the Descriptor

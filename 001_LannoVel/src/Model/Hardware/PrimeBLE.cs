@@ -13,7 +13,7 @@ namespace LannoVel.Model.Hardware
 	public class PrimeBLE
 	{
 		/* PID */
-		public static ushort[] Pids = { 20 };
+		public static ushort[] Pids = { API.MT_PID_PRIME_BLE };
 		
 		/// <summary>
 		/// This builds a new descriptor on every read, so callers never share one instance.

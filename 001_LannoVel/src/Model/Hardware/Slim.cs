@@ -13,7 +13,7 @@ namespace LannoVel.Model.Hardware
 	public class Slim
 	{
 		/* PID */
-		public static ushort[] Pids = { 21 };
+		public static ushort[] Pids = { API.MT_PID_SLIM };
 
 		/// <summary>
 		/// This builds a new descriptor on every read. Duplicate revisions or versions make

@@ -15,7 +15,7 @@ namespace LannoVel.Model.Hardware
 	public class TypeKeyboard
 	{
 		/* PID */
-		public static ushort[] Pids = { 22 };
+		public static ushort[] Pids = { API.MT_PID_TYPE_KEYBOARD };
 
 		/// <summary>
 		/// Each read builds a new descriptor. Because mt_buttons is empty, Buttons is always empty

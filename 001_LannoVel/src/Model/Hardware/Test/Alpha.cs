@@ -29,7 +29,7 @@ namespace LannoVel.Model.Hardware.Test
         /// <summary>
         /// Pids[0] is what GetPidForDeviceName returns for this tester.
         /// </summary>
-        public static ushort[] Pids = new ushort[] { 0xA012 };
+        public static ushort[] Pids = new ushort[] { LannoVel.Firmware.API.MT_PID_TESTER_ALPHA };
         
         public static List<Device.HardwareCharacteristics> HW = new List<Device.HardwareCharacteristics>()
         {
