@@ -51,7 +51,7 @@ namespace LannoVel.Firmware.Ver40
             {
                 C.mt_eeprom_keyboard_t eeprom_keyboard = eeprom.Keyboard;
 
-                for (var i = 0; i < 16; i++)
+                for (var i = 0; i < (int)program_slots_t.mt_kbd_scan_code_map_size; i++)
                 {
                     config.keyboard.remap[i] = eeprom_keyboard.remap[i];
                 }
@@ -66,7 +66,7 @@ namespace LannoVel.Firmware.Ver40
 
                 // The name starts at program byte 1 after the 0xFF marker and ends at a zero byte
                 // or after 26 bytes, whichever comes first.
-                for (; eeprom_programs[name_length + 1] != 0x00 && name_length < 26; name_length++) ;
+                for (; eeprom_programs[name_length + 1] != 0x00 && name_length < Offsets.max_device_name_length; name_length++) ;
                 config.device_name = Encoding.UTF8.GetString(eeprom_programs, 1, name_length);
                 // An empty name clears the valid flag so the model never holds a valid but empty
                 // name.
@@ -75,7 +75,7 @@ namespace LannoVel.Firmware.Ver40
 
             // setting
             for (mt_button_names_t name = mt_button_names_t.mt_button_click;
-                 (int)name < 48; name++)
+                 name < mt_button_names_t.mt_n_buttons; name++)
             {
                 ProgramType program_type = (ProgramType)eeprom_buttons[(int)name].type;
                 if (program_type != ProgramType.program_type_undefined)
@@ -303,7 +303,7 @@ namespace LannoVel.Firmware.Ver40
             {
                 C.mt_eeprom_keyboard_t eeprom_keyboard = eeprom.Keyboard;
 
-                for (var i = 0; i < 16; i++)
+                for (var i = 0; i < (int)program_slots_t.mt_kbd_scan_code_map_size; i++)
                 {
                     eeprom_keyboard.remap[i] = config.keyboard.remap[i];
                 }
@@ -314,7 +314,7 @@ namespace LannoVel.Firmware.Ver40
 
             ushort program_address_offset = 0;
             for (mt_button_names_t name = mt_button_names_t.mt_button_click;
-                 (int)name < 48; name++)
+                 name < mt_button_names_t.mt_n_buttons; name++)
             {
                 // All 48 slots are cleared first so buttons removed from the model do not keep
                 // stale programs.
@@ -337,7 +337,7 @@ namespace LannoVel.Firmware.Ver40
 
             // program setup
             for (mt_button_names_t name = mt_button_names_t.mt_button_click;
-                (int)name < 48; name++)
+                name < mt_button_names_t.mt_n_buttons; name++)
             {
 
                 if (config.buttons.ContainsKey(name))

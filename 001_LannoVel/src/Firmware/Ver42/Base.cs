@@ -79,7 +79,7 @@ namespace LannoVel.Firmware.Ver42
             {
                 mt_eeprom_keyboard_t kb = eeprom.Keyboard;
 
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < (int)program_slots_t.mt_kbd_scan_code_map_size; i++)
                 {
                     config.keyboard.remap[i] = kb.remap[i];
                 }
@@ -93,7 +93,7 @@ namespace LannoVel.Firmware.Ver42
             if (config.flags.device_name_valid)
             {
                 int name_len = 0;
-                while (p[name_len + 1] != 0 && name_len < 26)
+                while (p[name_len + 1] != 0 && name_len < Offsets.max_device_name_length)
                 {
                     name_len++;
                 }
@@ -102,7 +102,7 @@ namespace LannoVel.Firmware.Ver42
                 config.flags.device_name_valid = (config.device_name.Length != 0);
             }
 
-            for (mt_button_names_t i = mt_button_names_t.mt_button_click; (int)i < 48; i++)
+            for (mt_button_names_t i = mt_button_names_t.mt_button_click; i < mt_button_names_t.mt_n_buttons; i++)
             {
                 ProgramType type = b[(int)i].type;
                 if (type != ProgramType.program_type_undefined)
@@ -316,7 +316,7 @@ namespace LannoVel.Firmware.Ver42
             {
                 mt_eeprom_keyboard_t kb = eeprom.Keyboard;
 
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < (int)program_slots_t.mt_kbd_scan_code_map_size; i++)
                 {
                     kb.remap[i] = config.keyboard.remap[i];
                 }
@@ -328,7 +328,7 @@ namespace LannoVel.Firmware.Ver42
 
             // Every button slot is cleared first, so buttons missing from config end up undefined
             // and no old condition or type is left behind.
-            for (mt_button_names_t i = mt_button_names_t.mt_button_click; (int)i < 48; i++)
+            for (mt_button_names_t i = mt_button_names_t.mt_button_click; i < mt_button_names_t.mt_n_buttons; i++)
             {
                 b[(int)i].options = 0;
                 b[(int)i].type = 0;
@@ -351,7 +351,7 @@ namespace LannoVel.Firmware.Ver42
                 ep++;
             }
 
-            for (mt_button_names_t i = mt_button_names_t.mt_button_click; (int)i < 48; i++)
+            for (mt_button_names_t i = mt_button_names_t.mt_button_click; i < mt_button_names_t.mt_n_buttons; i++)
             {
                 if (config.buttons.ContainsKey(i))
                 {

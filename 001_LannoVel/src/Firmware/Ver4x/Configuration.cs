@@ -185,7 +185,7 @@ namespace LannoVel.Firmware.Ver4x
 			// 120 before writing, keeping each sign.
 			if (hid.Version.minor == 2 && hid.Version.patch < 23)
 			{
-				for (mt_button_names_t id = mt_button_names_t.mt_button_click; (int)id < 48; ++id)
+				for (mt_button_names_t id = mt_button_names_t.mt_button_click; id < mt_button_names_t.mt_n_buttons; ++id)
 				{
 					if (config.buttons.ContainsKey(id))
 					{
@@ -219,7 +219,7 @@ namespace LannoVel.Firmware.Ver4x
 
 			if (hid.Version.minor == 2 && hid.Version.patch < 23)
 			{
-				for (mt_button_names_t id = mt_button_names_t.mt_button_click; (int)id < 48; ++id)
+				for (mt_button_names_t id = mt_button_names_t.mt_button_click; id < mt_button_names_t.mt_n_buttons; ++id)
 				{
 					if (config.buttons.ContainsKey(id))
 					{
@@ -393,7 +393,7 @@ namespace LannoVel.Firmware.Ver4x
 				}
 
 				// Only the first 16 remap slots are checked; a code may appear in only one slot.
-				for (int i = 0; i < 16; ++i)
+				for (int i = 0; i < (int)program_slots_t.mt_kbd_scan_code_map_size; ++i)
 				{
 					if (pos != i && config.keyboard.remap[i] == sc)
 					{
