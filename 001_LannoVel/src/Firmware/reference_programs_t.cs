@@ -123,7 +123,7 @@ namespace LannoVel.Firmware
                                          get_program_type_setup_static_string()));
 
             // 0x3f sets every precondition bit for the undefined program.
-            create.Add(createEntry(Model.ProgramType.program_type_undefined, (byte)0x3f, 0,
+            create.Add(createEntry(Model.ProgramType.program_type_undefined, 0x3f, 0,
                                          get_program_type_undefined()));
         }
 
@@ -147,7 +147,7 @@ namespace LannoVel.Firmware
                 0x03,
                 0xA9,
                 0x11,
-                (byte)get_program_type_mouse_pad_button,
+                get_program_type_mouse_pad_button,
                 0xF2,
                 0xA9,
                 (byte)mt_program_exit_t.mt_program_exit
@@ -234,7 +234,7 @@ namespace LannoVel.Firmware
         {
             return new byte[] {
                 0xB7,
-                (byte)91,
+                91,
                 0x01,
                 0xD2,
                 0x82,
@@ -264,7 +264,7 @@ namespace LannoVel.Firmware
                 0x94,
                 0xA8,
                 (byte)get_program_type_fork_static_dir,
-                (byte)0x8C,
+                0x8C,
                 0xFA,
                 0x13,
                 0xF2,

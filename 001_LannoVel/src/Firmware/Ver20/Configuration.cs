@@ -50,7 +50,7 @@ namespace LannoVel.Firmware.Ver20
                         {
                             // Chunks are 6 bytes, but the one at offset 252 copies only 4, so each
                             // part stops at offset 256.
-                            System.Buffer.BlockCopy(stat, 3, deviceEEPROM, (int)(LongStringBaseAddress + current), offset == 252 ? 4 : 6);
+                            System.Buffer.BlockCopy(stat, 3, deviceEEPROM, LongStringBaseAddress + current, offset == 252 ? 4 : 6);
                             offset += 6;
                         }
 

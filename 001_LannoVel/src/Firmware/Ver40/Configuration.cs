@@ -77,7 +77,7 @@ namespace LannoVel.Firmware.Ver40
             for (mt_button_names_t name = mt_button_names_t.mt_button_click;
                  name < mt_button_names_t.mt_n_buttons; name++)
             {
-                ProgramType program_type = (ProgramType)eeprom_buttons[(int)name].type;
+                ProgramType program_type = eeprom_buttons[(int)name].type;
                 if (program_type != ProgramType.program_type_undefined)
                 {
                     ButtonRepresentation btn = ButtonRepresentation.get_program_type_undefined();
@@ -87,7 +87,7 @@ namespace LannoVel.Firmware.Ver40
                     uint start = (uint)eeprom_buttons[(int)name].condition & 0x3F;
                     uint stop = (uint)eeprom_buttons[(int)name].condition & 0xC0;
                     // Options is the byte offset of this button's program inside the program area.
-                    ushort option = (ushort)eeprom_buttons[(int)name].options;
+                    ushort option = eeprom_buttons[(int)name].options;
 
                     // Types without a reference entry are skipped and do not appear in the model.
                     if (reference_programs_t.reference.ContainsKey(program_type))
@@ -112,7 +112,7 @@ namespace LannoVel.Firmware.Ver40
                                 {
                                     // Only the byte 'X' maps to the left button; any other value
                                     // is read as right.
-                                    btn = ButtonRepresentation.get_program_type_sticky_click((API.MOUSE_BUTTONS_t)(eeprom_programs[option + param_pos] == 'X' ? API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT : API.MOUSE_BUTTONS_t.MOUSE_BUTTON_RIGHT)); break;
+                                    btn = ButtonRepresentation.get_program_type_sticky_click(eeprom_programs[option + param_pos] == 'X' ? API.MOUSE_BUTTONS_t.MOUSE_BUTTON_LEFT : API.MOUSE_BUTTONS_t.MOUSE_BUTTON_RIGHT); break;
                                 }
                             case ProgramType.program_type_mouse_pad_alt:
                                 {
@@ -412,7 +412,7 @@ namespace LannoVel.Firmware.Ver40
 
                         for (var i = 0; i < program.Length; i++)
                         {
-                            eeprom_programs[program_address_offset + i] = (byte)program[i];
+                            eeprom_programs[program_address_offset + i] = program[i];
                         }
 
                         // Buttons point at their program by offset, and programs are packed back

@@ -337,17 +337,17 @@ namespace LannoVel.Firmware.Ver42
 
             // Byte 0 is always 0xff, and the device name or programs start at byte 1.
             // CreateConfiguration relies on this offset when it reads the name.
-            p[(int)ep] = 0xff;
+            p[ep] = 0xff;
             ep++;
 
             if (config.flags.device_name_valid)
             {
                 var bytes = Encoding.UTF8.GetBytes(config.device_name);
-                Buffer.BlockCopy(bytes, 0, p, (int)ep, bytes.Length);
+                Buffer.BlockCopy(bytes, 0, p, ep, bytes.Length);
                 // The name is stored with a zero terminator. For example, "Desk" takes 4 + 1
                 // bytes, leaving ep at 6.
                 ep += (ushort)bytes.Length;
-                p[(int)ep] = (byte)0;
+                p[ep] = 0;
                 ep++;
             }
 

@@ -165,7 +165,7 @@ namespace LannoVel.Firmware.Ver4x
 					}
 					// Reply byte 0 is skipped. If the area length is not a multiple of readSize,
 					// the last copy overruns deviceEEPROM and throws.
-					Buffer.BlockCopy(recv, 1, deviceEEPROM, id, (int)readSize);
+					Buffer.BlockCopy(recv, 1, deviceEEPROM, id, readSize);
 
 					var prog = (double)(id) / (double)(deviceEEPROM.Length);
 					progress.Report(prog);
