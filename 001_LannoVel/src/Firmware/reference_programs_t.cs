@@ -21,7 +21,7 @@ namespace LannoVel.Firmware
         /// </summary>
         public static bool createEntry(Model.ProgramType t, byte c, int p, params byte[] a)
         {
-            var tmp = new engine_reference_t
+            reference[t] = new engine_reference_t
             {
                 size = (byte)a.Length,
                 type = t,
@@ -29,8 +29,6 @@ namespace LannoVel.Firmware
                 param_pos = p,
                 program = a
             };
-
-            reference[t] = tmp;
 
             return true;
         }
@@ -188,7 +186,7 @@ namespace LannoVel.Firmware
 
         public static byte[] get_program_type_edge_scroll_web(mt_button_names_t button, mt_button_names_t alt_button)
         {
-            return get_program_type_edge_scroll_web((byte)button, (byte)alt_button); ;
+            return get_program_type_edge_scroll_web((byte)button, (byte)alt_button);
         }
 
         public static byte[] get_program_type_edge_scroll_web(byte get_program_type_edge_scroll_web_button, byte get_program_type_edge_scroll_web_alt_button)
@@ -212,7 +210,7 @@ namespace LannoVel.Firmware
         public static byte[] get_program_type_scroll(int dir)
         {
             // Cast to sbyte, so values outside -128..127 wrap, e.g. 200 becomes -56.
-            return get_program_type_scroll((sbyte)dir); ;
+            return get_program_type_scroll((sbyte)dir);
         }
 
         public static byte[] get_program_type_scroll(sbyte get_program_type_scroll_dir)
@@ -382,8 +380,7 @@ namespace LannoVel.Firmware
         /// </summary>
         public static byte[] get_program_type_shift_functions(List<mt_button_names_t> from, List<mt_button_names_t> to)
         {
-            var l = 2 * from.Count + 1;
-            var tmp = new byte[l];
+            var tmp = new byte[2 * from.Count + 1];
             
             for (int i = 0; i < from.Count; ++i) {
                 // Each source button is ORed into 0xC0, as in the edge scroll program.

@@ -147,11 +147,9 @@ namespace LannoVel.Firmware
 				};
 			}
 
-			protected void Read_(IHID hid, LannoVel.Model.Protocol.Device.Ver10 api, IProgress<double> progress)
+			protected void Read_(IHID hid, LannoVel.Model.Protocol.Device.Ver10 protocol, IProgress<double> progress)
 			{
 				progress.Report(0);
-
-				var protocol = api as LannoVel.Model.Protocol.Device.Ver10;
 
 				if (FW.MT_HAS_RADIO)
 				{

@@ -43,8 +43,7 @@ namespace LannoVel.Firmware.Ver4x
 			try
 			{
 				hid.Write(protocol.ReadSerial());
-				var serialNr = protocol.UnpackSerial(hid.Read());
-				return serialNr;
+				return protocol.UnpackSerial(hid.Read());
 			}
 			finally
 			{
