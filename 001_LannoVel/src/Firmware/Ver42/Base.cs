@@ -373,12 +373,12 @@ namespace LannoVel.Firmware.Ver42
                         case ProgramType.program_type_edge_scroll:
                             // This maps the two edge scroll options back to start and stop
                             // conditions, mirroring the bit tests in CreateConfiguration.
-                            start = config.EdgeScroll.start_allways ? start = button_start_conditions_t.button_type_start_always : start = button_start_conditions_t.button_type_mouse_no_move;
-                            stop = config.EdgeScroll.while_moving ? stop = button_stop_conditions_t.button_type_run_to_end : stop = button_stop_conditions_t.button_type_follow_physical;
+                            start = config.EdgeScroll.start_allways ? button_start_conditions_t.button_type_start_always : button_start_conditions_t.button_type_mouse_no_move;
+                            stop = config.EdgeScroll.while_moving ? button_stop_conditions_t.button_type_run_to_end : button_stop_conditions_t.button_type_follow_physical;
                             break;
                         case ProgramType.program_type_edge_scroll_web:
-                            start = config.EdgeScroll.start_allways ? start = button_start_conditions_t.button_type_start_always : start = button_start_conditions_t.button_type_mouse_no_move;
-                            stop = config.EdgeScroll.while_moving ? stop = button_stop_conditions_t.button_type_run_to_end : stop = button_stop_conditions_t.button_type_follow_physical;
+                            start = config.EdgeScroll.start_allways ? button_start_conditions_t.button_type_start_always : button_start_conditions_t.button_type_mouse_no_move;
+                            stop = config.EdgeScroll.while_moving ? button_stop_conditions_t.button_type_run_to_end : button_stop_conditions_t.button_type_follow_physical;
                             btn.Button = rep.Button;
                             btn.AltButton = rep.AltButton;
                             break;
