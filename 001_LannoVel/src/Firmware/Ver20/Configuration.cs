@@ -80,9 +80,9 @@ namespace LannoVel.Firmware.Ver20
                 // is relative to 512.
                 for (ushort i = 0; i < 512; i++)
                 {
-                    if (new_config[512 + i] != deviceEEPROM[512 + i])
+                    if (new_config[LongStringBaseAddress + i] != deviceEEPROM[LongStringBaseAddress + i])
                     {
-                        byte[] buffer = api2.WriteSignature(i, new_config[512 + i]);
+                        byte[] buffer = api2.WriteSignature(i, new_config[LongStringBaseAddress + i]);
                         hid.Write(buffer);
                     }
                     System.Threading.Thread.Sleep(0);
