@@ -256,12 +256,12 @@ namespace LannoVel.Firmware
             return get_program_type_fork_static((sbyte)speed);
         }
 
-        public static byte[] get_program_type_fork_static(sbyte get_program_type_fork_static_dir)
+        public static byte[] get_program_type_fork_static(sbyte get_program_type_fork_static_speed)
         {
             return new byte[] {
                 0x94,
                 0xA8,
-                (byte)get_program_type_fork_static_dir,
+                (byte)get_program_type_fork_static_speed,
                 0x8C,
                 0xFA,
                 0x13,
