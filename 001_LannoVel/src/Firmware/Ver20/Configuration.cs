@@ -98,12 +98,12 @@ namespace LannoVel.Firmware.Ver20
         public override int GetFreeStringSpace(mt_button_names_t name)
         {
             int used = 0;
-            foreach (var key in config.buttons)
+            foreach (var kvp in config.buttons)
             {
-                if (key.Key != name && key.Value.type == Model.ProgramType.program_type_text_string)
+                if (kvp.Key != name && kvp.Value.type == Model.ProgramType.program_type_text_string)
                 {
-                    if (used < key.Value.String.Length)
-                    { used = key.Value.String.Length; }
+                    if (used < kvp.Value.String.Length)
+                    { used = kvp.Value.String.Length; }
                 }
             }
 
