@@ -107,7 +107,7 @@ namespace LannoVel.Firmware
 				}
 			}
 
-			public new static string ReadDeviceSerial(IHID hid, IProtocol api)
+			public static string ReadDeviceSerial(IHID hid, IProtocol api)
 			{
 				var sn = hid.Serial;
 				if (string.IsNullOrEmpty(sn))
@@ -134,7 +134,7 @@ namespace LannoVel.Firmware
 				return buf;
 			}
 
-			public new static DeviceData ReadDeviceData(IHID hid, IProtocol api)
+			public static DeviceData ReadDeviceData(IHID hid, IProtocol api)
 			{
 				return new DeviceData
 				{

@@ -36,7 +36,7 @@ namespace LannoVel.Firmware.Ver4x
 		{
 		}
 
-		public static new string ReadDeviceSerial(IHID hid, IProtocol api)
+		public static string ReadDeviceSerial(IHID hid, IProtocol api)
 		{
 			var protocol = api as Protocol;
 			hid.Open();
@@ -51,7 +51,7 @@ namespace LannoVel.Firmware.Ver4x
 			}
 		}
 
-		public static new DeviceData ReadDeviceData(IHID hid, IProtocol api, bool dual)
+		public static DeviceData ReadDeviceData(IHID hid, IProtocol api, bool dual)
 		{
 			var protocol = api as Protocol;
 			DeviceData data = null;
