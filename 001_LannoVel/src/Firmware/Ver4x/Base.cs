@@ -96,8 +96,7 @@ namespace LannoVel.Firmware
 			{
 				// Measures by encoding the whole string, terminator included, so an empty string
 				// counts 1 byte.
-				var eeprom = ConvertStringToEeprom(str);
-				return eeprom.Count;
+				return ConvertStringToEeprom(str).Count;
 			}
 		}
 	}
