@@ -29,7 +29,7 @@ namespace LannoVel.Firmware.C
 
         public mt_eeprom_keyboard_t()
         {
-            remap = new ScanCode[16];
+            remap = new ScanCode[(int)program_slots_t.mt_kbd_scan_code_map_size];
         }
 
         public byte[] GetBytes()

@@ -267,8 +267,8 @@ namespace LannoVel.Firmware.C.Ver40
 			keyboard = new mt_eeprom_keyboard_t();
 			restarts = new mt_eeprom_restart_counters_t();
 			// Every one of the 48 slots is filled, so GetBytes can iterate all of them.
-			buttons = new mt_eeprom_button_config_t[48];
-			for (int i = 0; i < 48; i++)
+			buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+			for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
 			{
 				buttons[i] = new mt_eeprom_button_config_t();
 			}
@@ -282,8 +282,8 @@ namespace LannoVel.Firmware.C.Ver40
 			// gives a shorter programs array.
 			config = new mt_eeprom_config_t(data.Skip(0).ToArray());
 			keyboard = new mt_eeprom_keyboard_t(data.Skip(32).ToArray());
-			buttons = new mt_eeprom_button_config_t[48];
-			for (int i = 0; i < 48; i++)
+			buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+			for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
 			{
 				// Button i starts at 56 + 4*i. For example, button 47 starts at 244 and ends at
 				// 247.
@@ -302,7 +302,7 @@ namespace LannoVel.Firmware.C.Ver40
 			config.GetBytes().CopyTo(eeprom, 0);
 			keyboard.GetBytes().CopyTo(eeprom, 32);
 			restarts.GetBytes().CopyTo(eeprom, 52);
-			for (int i = 0; i < 48; i++)
+			for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
 			{
 				buttons[i].GetBytes().CopyTo(eeprom, 56 + i * 4);
 			}

@@ -78,8 +78,8 @@ namespace LannoVel.Firmware.C.Ver41
             keyboard = new mt_eeprom_keyboard_t();
             user_config = new mt_eeprom_user_config_t();
             restarts = new mt_eeprom_restart_counters_t();
-            buttons = new mt_eeprom_button_config_t[48];
-            for (int i = 0; i < 48; i++)
+            buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i] = new mt_eeprom_button_config_t();
             }
@@ -94,8 +94,8 @@ namespace LannoVel.Firmware.C.Ver41
             // User data sits after keyboard in this layout, the reverse of 4.2.
             user_config = new mt_eeprom_user_config_t(data.Skip(52).ToArray());
             restarts = new mt_eeprom_restart_counters_t(data.Skip(60).ToArray());
-            buttons = new mt_eeprom_button_config_t[48];
-            for (int i = 0; i < 48; i++)
+            buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i] = new mt_eeprom_button_config_t(data.Skip(64 + i * 4).ToArray());
             }
@@ -127,7 +127,7 @@ namespace LannoVel.Firmware.C.Ver41
             user_config.GetBytes().CopyTo(eeprom, 52);
             restarts.GetBytes().CopyTo(eeprom, 60);
 
-            for (int i = 0; i < 48; i++)
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i].GetBytes().CopyTo(eeprom, 64 + i * 4);
             }

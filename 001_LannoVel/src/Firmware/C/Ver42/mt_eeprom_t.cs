@@ -149,8 +149,8 @@ namespace LannoVel.Firmware.C.Ver42
             user_config = new mt_eeprom_user_config_t();
             restarts = new mt_eeprom_restart_counters_t();
             // Every one of the 48 slots is filled, so GetBytes can iterate all of them.
-            buttons = new mt_eeprom_button_config_t[48];
-            for (int i = 0; i < 48; i++)
+            buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i] = new mt_eeprom_button_config_t();
             }
@@ -168,8 +168,8 @@ namespace LannoVel.Firmware.C.Ver42
             keyboard = new mt_eeprom_keyboard_t(data.Skip(42).ToArray());
             user_config = new mt_eeprom_user_config_t(data.Skip(32).ToArray());
             restarts = new mt_eeprom_restart_counters_t(data.Skip(62).ToArray());
-            buttons = new mt_eeprom_button_config_t[48];
-            for (int i = 0; i < 48; i++)
+            buttons = new mt_eeprom_button_config_t[(int)program_slots_t.mt_program_slots];
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i] = new mt_eeprom_button_config_t(data.Skip(64 + i * 4).ToArray());
             }
@@ -200,7 +200,7 @@ namespace LannoVel.Firmware.C.Ver42
             // Written after user_config, so bytes 62-63 come from restarts.
             restarts.GetBytes().CopyTo(eeprom, 62);
 
-            for (int i = 0; i < 48; i++)
+            for (int i = 0; i < (int)program_slots_t.mt_program_slots; i++)
             {
                 buttons[i].GetBytes().CopyTo(eeprom, 64 + i * 4);
             }
