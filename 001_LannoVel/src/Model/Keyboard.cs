@@ -35,7 +35,7 @@ namespace LannoVel.Model
         {
             for (int i = 0; i < this.remap.Length; i++)
             {
-                if ((byte)this.remap[i] != 0)
+                if (this.remap[i] != 0)
                     return true;
             }
             return false;

@@ -378,18 +378,18 @@ namespace LannoVel.ViewModel
 
 		public int OpticsMouseSensitivity {
 			get {
-				return this.SelectedProfile.Configuration.config.speed_index[(int)optical_device_t.optical_mouse_device];
+				return this.SelectedProfile.Configuration.config.speed_index[optical_device_t.optical_mouse_device];
 			}
 			set {
 				ChangeValue("OpticsMouseSensitivity", (Configuration config) => {
-					config.config.speed_index[(int)optical_device_t.optical_mouse_device] = (Byte)value;
+					config.config.speed_index[optical_device_t.optical_mouse_device] = (Byte)value;
 				});
 			}
 		}
 
 		public int OpticsMouseInhibitDelay {
 			get {
-				return ((int)this.SelectedProfile.Configuration.config.inhibit_mouse_move_tmo) * 4;
+				return this.SelectedProfile.Configuration.config.inhibit_mouse_move_tmo * 4;
 			}
 			set {
 				// The device stores this delay in steps of 4, so 10 is stored as 2 and reads back
@@ -403,11 +403,11 @@ namespace LannoVel.ViewModel
 
 		public int OpticsWheelSensitivity {
 			get {
-				return this.SelectedProfile.Configuration.config.speed_index[(int)optical_device_t.optical_wheel_device];
+				return this.SelectedProfile.Configuration.config.speed_index[optical_device_t.optical_wheel_device];
 			}
 			set {
 				ChangeValue("OpticsWheelSensitivity", (Configuration config) => {
-					config.config.speed_index[(int)optical_device_t.optical_wheel_device] = (Byte)value;
+					config.config.speed_index[optical_device_t.optical_wheel_device] = (Byte)value;
 				});
 			}
 		}
@@ -1109,7 +1109,7 @@ namespace LannoVel.ViewModel
 					}
 					dev.HW = dev.Meta.HW[dev.Data.revision.rev];
 
-					if (dev.Data.revision.rev != (int)dev.HW.Revision) {
+					if (dev.Data.revision.rev != dev.HW.Revision) {
 						throw new LannoVel.Exception.Device.InvalidRevision(string.Format("Hardware revsion does not match stored data {0} <> {1}", dev.Data.revision.rev, dev.HW.Revision));
 					}
 					break;

@@ -28,8 +28,8 @@ namespace LannoVel.Firmware.C
 
                     // The sizes are page counts scaled to bytes. For example, 4 pages at a
                     // PageSize of 2 give 4 * 2 * 1024 = 8192.
-                    size_ble = (uint)(data[8] * HW.Flash.PageSize * 1024);
-                    size_fus = (uint)(data[9] * HW.Flash.PageSize * 1024);
+                    size_ble = data[8] * HW.Flash.PageSize * 1024;
+                    size_fus = data[9] * HW.Flash.PageSize * 1024;
 
                     fw_version = new firmware_version_t(fw_ver);
                     bl_version = new firmware_version_t(bl_ver);

@@ -239,7 +239,7 @@ namespace LannoVel.Firmware
 			{
 				var protocol = api as LannoVel.Model.Protocol.Device.Ver10;
 				// The stored speed index is sent with an offset of 5; index 3 is sent as 8.
-				byte val = (byte)(config.config.speed_index[(int)API.optical_device_t.optical_mouse_device] + 5);
+				byte val = (byte)(config.config.speed_index[API.optical_device_t.optical_mouse_device] + 5);
 				var send = protocol.WriteDPI(val);
 				hid.Open();
 				hid.Write(send);

@@ -61,7 +61,7 @@ namespace LannoVel.Firmware.Ver4x
 				if (!dual)
 				{
 					hid.Write(protocol.ReadDeviceData(false));
-					return ((LannoVel.Model.Protocol.Bootloader.Base)protocol).UnpackDeviceData(hid.Read());
+					return protocol.UnpackDeviceData(hid.Read());
 				}
 				else
 				{
@@ -75,7 +75,7 @@ namespace LannoVel.Firmware.Ver4x
 						try
 						{
 							hid.Write(protocol.ReadDeviceData(false));
-							data = ((LannoVel.Model.Protocol.Bootloader.Base)protocol).UnpackDeviceData(hid.Read());
+							data = protocol.UnpackDeviceData(hid.Read());
 						}
 						catch (LannoVel.Exception.Device.ReadTimeout e)
 						{
@@ -170,7 +170,7 @@ namespace LannoVel.Firmware.Ver4x
 					progress.Report(prog);
 					EventHandler.OnConnectionAction(".");
 
-					id += (ushort)readSize;
+					id += readSize;
 				}
 			}
 			finally
@@ -386,7 +386,7 @@ namespace LannoVel.Firmware.Ver4x
 			else
 			{
 				// Scan code zero is always allowed, even if several keys hold it.
-				if ((byte)sc == 0)
+				if (sc == 0)
 				{
 					return null;
 				}

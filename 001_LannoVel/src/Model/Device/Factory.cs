@@ -75,8 +75,8 @@ namespace LannoVel.Model.Device
         public static HardwareCharacteristics GetHW(C.hardware_version_t rev)
         {
             foreach(var device in Descriptors)
-                if(Enumerable.Contains(device.Pids, (ushort)rev.hw)&&device.HW.ContainsKey((int)rev.rev))
-                    return device.HW[(int)rev.rev];
+                if(Enumerable.Contains(device.Pids, rev.hw)&&device.HW.ContainsKey(rev.rev))
+                    return device.HW[rev.rev];
             throw new KeyNotFoundException($"Hardware not found {rev}");
         }
 

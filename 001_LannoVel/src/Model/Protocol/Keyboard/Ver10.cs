@@ -54,11 +54,11 @@ namespace LannoVel.Model.Protocol.Keyboard
             // both modifier groups set, the scan code lands at index 7.
             var i = 5;
             if((mods & 0x22)!=0){
-                frame[i] = (byte)0xe1;
+                frame[i] = 0xe1;
                 i++;
             }
             if((mods & 0x11)!=0){
-                frame[i] = (byte)0xe0;
+                frame[i] = 0xe0;
                 i++;
             }
             frame[i] = sc;

@@ -54,15 +54,15 @@ namespace LannoVel.Model.Test.Protocol
         {
             // Converts millimetres to steps at 0.05 mm per step. For example, 100 mm becomes 2000
             // steps. Inputs above 3276 mm overflow the 16-bit step count.
-            x = (UInt16)((Double)(x) / this.mmPerStep);
-            y = (UInt16)((Double)(y) / this.mmPerStep);
+            x = (UInt16)(x / this.mmPerStep);
+            y = (UInt16)(y / this.mmPerStep);
             return this.Create(CMD_MOVE, new Byte[] { 0, (Byte)(x & 0xFF), (Byte)((x >> 8) & 0xFF), (Byte)(y & 0xFF), (Byte)((y >> 8) & 0xFF) });
         }
         public Byte[] GetMoveZ(UInt16 z)
         {
             // The z height is measured from the arm pivot. It is capped at one arm length above
             // the pivot so Asin stays at or below 1.
-            var pos = (Double)z - this.armLength;
+            var pos = z - this.armLength;
             if (pos > this.armLength)
             {
                 pos = this.armLength;
@@ -85,8 +85,8 @@ namespace LannoVel.Model.Test.Protocol
             var s = new Firmware.C.Test.status_t(data);
             for (var i = 0; i < 2; i++ )
             {
-                s.stepper_pos[i] = (UInt16)((Double)(s.stepper_pos[i]) * mmPerStep);
-                s.wanted_pos[i] = (UInt16)((Double)(s.wanted_pos[i]) * mmPerStep);
+                s.stepper_pos[i] = (UInt16)(s.stepper_pos[i] * mmPerStep);
+                s.wanted_pos[i] = (UInt16)(s.wanted_pos[i] * mmPerStep);
             }
             return s;
         }
