@@ -2,6 +2,7 @@ namespace LannoVel.Model.Protocol.Bootloader
 {
     using System;
     using System.Linq;
+    using static LannoVel.Firmware.API.CMD;
 
     /// <summary>
     /// Shared base for bootloader-level messages: 64-byte packets, device-data readout, reset,
@@ -23,20 +24,20 @@ namespace LannoVel.Model.Protocol.Bootloader
             Utils.WriteLine("Message: ReadDeviceData");
             // The flag byte is 1 when disable_reset is true and 0 otherwise, followed by one zero
             // byte.
-            return Create(0xFD,new byte[]{(Byte)(disable_reset ? 1 : 0),0});
+            return Create(CMD_READ_DEVICE_DATA,new byte[]{(Byte)(disable_reset ? 1 : 0),0});
         }
 
         public Byte[] ResetDevice(bool master)
         {
             Utils.WriteLine($"Message: {nameof(ResetDevice)} {master}");
             // The byte is inverted from the flag: master sends 0 and anything else sends 1.
-            return Create(0xFE, new Byte[] { master ? (Byte)0 : (Byte)1 });
+            return Create(CMD_RESET_DEVICE, new Byte[] { master ? (Byte)0 : (Byte)1 });
         }
 
         public Byte[] EnterBootloader(bool master)
         {
             Utils.WriteLine($"Message: {nameof(EnterBootloader)} {master}");
-            return Create(0xFF, new Byte[] { (Byte)(master ? 0 : 1) });
+            return Create(CMD_ENTER_BOOTLOADER, new Byte[] { (Byte)(master ? 0 : 1) });
         }
         /// <summary>
         /// Packs the header for a firmware write. The iv must fit from index 21 to the end of the
@@ -45,7 +46,7 @@ namespace LannoVel.Model.Protocol.Bootloader
         public Byte[] WriteStart(UInt32 start,UInt32 size,UInt16 ver, UInt32 crc, Byte[] iv)
         {
             Utils.WriteLine($"Message: {nameof(WriteStart)}");
-            var data = Create(0xFA, new Byte[]{});
+            var data = Create(CMD_WRITE_START, new Byte[]{});
 
             // Always sent as zero in this header.
             UInt16 crypt_ver = 0;
@@ -159,7 +160,7 @@ namespace LannoVel.Model.Protocol.Bootloader
         public Byte[] SetUserArea(UInt16 rev)
         {
             // The revision overwrites frame bytes 2-3 in host byte order.
-            var data = Create(0xfb, new Byte[] {});
+            var data = Create(CMD_SET_USER, new Byte[] {});
 
             BitConverter.GetBytes(rev).CopyTo(data, 2);
 

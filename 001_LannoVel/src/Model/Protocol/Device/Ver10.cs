@@ -2,6 +2,7 @@ namespace LannoVel.Model.Protocol.Device
 {
     using System;
     using System.Linq;
+    using static LannoVel.Firmware.API.CMD;
     public class Ver10 : Messages
     {
         /// <summary>
@@ -17,13 +18,13 @@ namespace LannoVel.Model.Protocol.Device
 
         public Byte[] SetState(Byte state)
         {
-            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, state });
+            return this.Create(CMD_LEGACY_TestDPI, new byte[] { 0x0e, 0x1c, 0x39, state });
         }
         public Byte[] WriteDPI(Byte dpi)
         {
             // The DPI value is sent as its complement from 255. For example, dpi 0x10 is sent as
             // 0xEF.
-            return this.Create(0x83, new byte[] { 0x0e, 0x1c, 0x39, (Byte)(0xff-dpi) });
+            return this.Create(CMD_LEGACY_TestDPI, new byte[] { 0x0e, 0x1c, 0x39, (Byte)(0xff-dpi) });
 
         }
         public Byte[] WriteRadioSN(UInt32 address)
@@ -31,11 +32,11 @@ namespace LannoVel.Model.Protocol.Device
             
             // The address is split into bytes in host byte order after the 0x70 selector.
             var buf = BitConverter.GetBytes(address);
-            return this.Create(0x84, new byte[] { 0x70,buf[0],buf[1],buf[2],buf[3]});
+            return this.Create(CMD_LEGACY_RadioSN, new byte[] { 0x70,buf[0],buf[1],buf[2],buf[3]});
         }
         public Byte[] ReadRadioSN()
         {
-            return this.Create(0x84,new byte[]{});
+            return this.Create(CMD_LEGACY_RadioSN,new byte[]{});
         }
         public UInt32 UnpackRadioSN(Byte[] msg)
         {
@@ -56,7 +57,7 @@ namespace LannoVel.Model.Protocol.Device
         {
             // The configuration address is offset by 0x20 before it is sent. EepromWrite sends the
             // address unchanged.
-            return this.Create(0x82, new byte[] { 0x0e, 0x1c, 0x39, (Byte)(adr+0x20),val});
+            return this.Create(CMD_LEGACY_Save, new byte[] { 0x0e, 0x1c, 0x39, (Byte)(adr+0x20),val});
         }
 
         public Byte[] EepromRead(UInt16 addr)
@@ -68,7 +69,7 @@ namespace LannoVel.Model.Protocol.Device
         }
         public Byte[] EepromWrite (Byte addr, Byte val)
         {
-            return this.Create(0x82, new byte[] { 0x0e, 0x1c, 0x39, addr, val});
+            return this.Create(CMD_LEGACY_Save, new byte[] { 0x0e, 0x1c, 0x39, addr, val});
         }
     }
 
@@ -83,15 +84,15 @@ namespace LannoVel.Model.Protocol.Device
 
         public Byte[] ReadSignatureLen()
         {
-            return this.Create(0xa0, new byte[] {0x0e, 0x1c, 0x39,0x00, 0x3F});
+            return this.Create(CMD_LEGACY_GetSignature, new byte[] {0x0e, 0x1c, 0x39,0x00, 0x3F});
         }
         
         /// <summary>
         /// Addresses above 255 select command 0x95 instead of 0x94. Only the low 8 bits of the
         /// address are sent.
         /// </summary>
-        public Byte[] WriteSignature(UInt32 addr,Byte val) => this.Create(addr > 255 ? (Byte) 0x95 : (Byte) 0x94, new byte[] {0x0e, 0x1c, 0x39, (Byte)(addr & 0xff), val});
-        public Byte[] ReadSignature(Byte part, Byte pos) => this.Create(0xa0, new byte[] {0x0e, 0x1c, 0x39, part,pos});
+        public Byte[] WriteSignature(UInt32 addr,Byte val) => this.Create(addr > 255 ? CMD_LEGACY_SaveSignatureHigh : CMD_LEGACY_SaveSignatureLow, new byte[] {0x0e, 0x1c, 0x39, (Byte)(addr & 0xff), val});
+        public Byte[] ReadSignature(Byte part, Byte pos) => this.Create(CMD_LEGACY_GetSignature, new byte[] {0x0e, 0x1c, 0x39, part,pos});
     }
 
     public class Ver30 : Ver20
@@ -106,7 +107,7 @@ namespace LannoVel.Model.Protocol.Device
         public Byte[] SetTestMode()
         {
             Byte cmd = 0x2A;
-            return this.Create(0xf1,new byte[] {0x0e, 0x1c, 0x39,cmd});
+            return this.Create(CMD_LEGACY_SetTestMode,new byte[] {0x0e, 0x1c, 0x39,cmd});
         }
 
         public Firmware.C.Ver42.debug_state_t UnpackState(byte[] data)

@@ -2,6 +2,7 @@ namespace LannoVel.Model.Protocol.Device
 {
     using System;
     using System.Linq;
+    using static LannoVel.Firmware.API.CMD;
     using Bootloader;
     using LannoVel.Model.Bootloader;
     using Firmware = LannoVel.Firmware;
@@ -24,7 +25,7 @@ namespace LannoVel.Model.Protocol.Device
             // Larger requests are clamped to the maximum rather than rejected. The address goes
             // out high byte first.
             cnt = Math.Min(MaxMemReadSize, cnt);
-            return this.Create(0xf0, new Byte[] {
+            return this.Create(CMD_READ_MEM, new Byte[] {
                  (Byte) ((addr >> 8) & 0xff),
                  (Byte) (addr & 0xff),
                  cnt}
@@ -38,7 +39,7 @@ namespace LannoVel.Model.Protocol.Device
             // The count is the smaller of MaxMemWriteSize and the value length. The (Byte) cast
             // wraps lengths over 255, so a 256-byte array gives 0.
             UInt16 cnt = Math.Min(MaxMemWriteSize, (Byte)val.Length);
-            var buf = this.Create(0xf1, new Byte[] {
+            var buf = this.Create(CMD_WRITE_MEM, new Byte[] {
                  (Byte) ((addr >> 8) & 0xff),
                  (Byte) (addr & 0xff),
                  (Byte)cnt}
@@ -62,7 +63,7 @@ namespace LannoVel.Model.Protocol.Device
         public Byte[] PhysMemoryRead(UInt16 addr, Byte cnt)
         {
             cnt = Math.Min(MaxMemReadSize, cnt);
-            return this.Create(0xca, new Byte[] {
+            return this.Create(CMD_READ_PHYS_MEM, new Byte[] {
                  (Byte) ((addr >> 8) & 0xff),
                  (Byte) (addr & 0xff),
                  cnt}
@@ -72,7 +73,7 @@ namespace LannoVel.Model.Protocol.Device
         public Byte[] PhysMemoryWrite(UInt16 addr, Byte[] val)
         {
             UInt16 cnt = Math.Min(MaxMemWriteSize, (Byte)val.Length);
-            var buf = this.Create(0xcd, new Byte[] {
+            var buf = this.Create(CMD_WRITE_PHYS_MEM, new Byte[] {
                  (Byte) ((addr >> 8) & 0xff),
                  (Byte) (addr & 0xff),
                  (Byte)cnt}
@@ -94,7 +95,7 @@ namespace LannoVel.Model.Protocol.Device
         public Byte[] SoftwareReset()
         {
             Utils.WriteLine("Message: SoftwareReset");
-            return this.Create(0xeb, new Byte[] { });
+            return this.Create(CMD_SOFT_RESET, new Byte[] { });
         }
 
         public override DeviceData UnpackDeviceData(byte[] data)
@@ -151,19 +152,19 @@ namespace LannoVel.Model.Protocol.Device
         public Byte[] ForgetAllAttachedDevices()
         {
             Utils.WriteLine("Message: ForgetAllAttachedDevices");
-            return this.Create(0xe4, new byte[] { 0, 0, });
+            return this.Create(CMD_RADIO_FORGET_ATTACHED_DEVICES, new byte[] { 0, 0, });
         }
 
         public Byte[] CommitConfig()
         {
             Utils.WriteLine("Message: CommitConfig");
-            return this.Create(0xce, new Byte[] { });
+            return this.Create(CMD_COMMIT_CONFIG, new Byte[] { });
         }
 
         public Byte[] SetLedState(LannoVel.Firmware.API.CMD.LED led,LannoVel.Firmware.API.CMD.LED_MODE cmd)
         {
             Utils.WriteLine("Message: SetLedState");
-            return this.Create(0xd0, new Byte[] { (Byte)led,(Byte)cmd });
+            return this.Create(CMD_LED_STATE, new Byte[] { (Byte)led,(Byte)cmd });
         }
 
         public UInt16 UnpackDeviceBatteryLevel(Byte[] data)
@@ -177,7 +178,7 @@ namespace LannoVel.Model.Protocol.Device
         {
             Utils.WriteLine("Message: ReadSerial");
 
-            return this.Create(0xf9, new Byte[] { });
+            return this.Create(CMD_READ_SERIAL, new Byte[] { });
         }
         public String UnpackSerial(Byte[] data)
         {
@@ -188,14 +189,14 @@ namespace LannoVel.Model.Protocol.Device
         {
             Utils.WriteLine("Message: ReadRadioSN");
 
-            return this.Create(0xe2, new Byte[] {  });
+            return this.Create(CMD_RADIO_SN_READ, new Byte[] {  });
         }
         public Byte[] WriteRadioSN(UInt32 address)
         {
             Utils.WriteLine("Message: WriteRadioSN");
 
             Byte[] buf=  BitConverter.GetBytes(address);
-            return this.Create(0xe3, new Byte[] { buf[0],buf[1],buf[2],buf[3] });
+            return this.Create(CMD_RADIO_SN_WRITE, new Byte[] { buf[0],buf[1],buf[2],buf[3] });
         }
         public Byte[] SetDisableState(Boolean disable, Boolean short_duration=true)
         {
@@ -203,7 +204,7 @@ namespace LannoVel.Model.Protocol.Device
 
             // The state byte is 0 when enabling, 1 when disabling for a short time and 2 when
             // disabling for a long time.
-            return this.Create(0xf7, new Byte[] { 0x81,(byte) (disable ? short_duration?1:2:0) });
+            return this.Create(CMD_READ_DEBUG_DATA, new Byte[] { DEBUG_ENABLE_STATE,(byte) (disable ? short_duration?1:2:0) });
         }
 
         public Byte[] ReadLiveData(Boolean get_optical_registers,Boolean update_battery_value,Int32 optical_device,Int32 optical_extra_register)
@@ -216,20 +217,20 @@ namespace LannoVel.Model.Protocol.Device
             flags|=(Byte)(get_optical_registers ? 1 : 0);
             flags|=(Byte)(update_battery_value ? 2 : 0);
             Byte debug=0;
-            return this.Create(0xf7, new Byte[] { 0x01,debug,flags,(Byte) optical_device,(Byte)optical_extra_register });
+            return this.Create(CMD_READ_DEBUG_DATA, new Byte[] { DEBUG_READ_DEBUG_STATE,debug,flags,(Byte) optical_device,(Byte)optical_extra_register });
         }
         public Byte[] ReadSlaveData()
         {
             Utils.WriteLine("Message: ReadSlaveData");
             Byte debug=0;
-            return this.Create(0xf7, new Byte[] { 0x02,debug});
+            return this.Create(CMD_READ_DEBUG_DATA, new Byte[] { DEBUG_READ_DEBUG_STATE_SLAVE,debug});
         }
 
         public Byte[] ReadTraceData(Int32 offset)
         {
             Utils.WriteLine("Message: ReadTraceData");
 
-            return this.Create(0xf7,new Byte[]{0x06,(Byte)offset});
+            return this.Create(CMD_READ_DEBUG_DATA,new Byte[]{DEBUG_READ_TRACE_DATA,(Byte)offset});
         }
 
         public Firmware.C.debug_state_slave_t UnpackSlaveData(Byte[] data)
@@ -242,7 +243,7 @@ namespace LannoVel.Model.Protocol.Device
         {
             Utils.WriteLine("Message: ReadEngineState");
 
-            return this.Create(0xf7, new Byte[]{0x80,0x00,0x00,(Byte)program});
+            return this.Create(CMD_READ_DEBUG_DATA, new Byte[]{DEBUG_READ_ENGINE,0x00,0x00,(Byte)program});
         }
 
         public Firmware.C.engine_debug_state_t UnpackEngineState(Byte[] data)
@@ -262,7 +263,7 @@ namespace LannoVel.Model.Protocol.Device
             flags |= (Byte)(force_radio ? 4 : 0);
             flags |= (Byte)(engine_disabled ? 8 : 0);
 
-            return this.Create(0xcf, new Byte[]{flags});
+            return this.Create(CMD_RUNTIME_CONFIGURE, new Byte[]{flags});
 
         }
     }

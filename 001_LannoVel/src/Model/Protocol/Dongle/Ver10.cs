@@ -2,6 +2,7 @@ namespace LannoVel.Model.Protocol.Dongle
 {
     using System;
     using System.Linq;
+    using static LannoVel.Firmware.API.CMD;
     public class Ver10 : Messages
     {
         public override int PacketSize => 8;
@@ -37,7 +38,7 @@ namespace LannoVel.Model.Protocol.Dongle
 
         public Byte[] GetRadioSN()
         {
-            return this.Create(0x84, new byte[]{ });
+            return this.Create(CMD_LEGACY_RadioSN, new byte[]{ });
         }
         public LannoVel.Model.Dongle.Data UnpackRadioSN(Byte[] msg)
         {
