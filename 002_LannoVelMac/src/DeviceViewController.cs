@@ -170,7 +170,7 @@ namespace LannoVel.Mac
 
                     popup.Parent = this;
                     popup.Name = button.ToString();
-                    this.ComboAnimations.Add(popup.Name, (IAnimation)popup);
+                    this.ComboAnimations.Add(popup.Name, popup);
 
                     idx++;
                 }
@@ -273,7 +273,7 @@ namespace LannoVel.Mac
                     button.Parent = this;
                     button.Name = $"HID_{scanCode}";
                     button.Identifier = name.ToString();
-                    this.ComboAnimations.Add(button.Name, (IAnimation)button);
+                    this.ComboAnimations.Add(button.Name, button);
                     // Each key button subscribes to every change of the shared tooltip collection
                     // and re-reads its own slot, indexed by the numeric value of its button name.
                     this.ButtonsToolTip.CollectionChanged += (s, e) => { button.ToolTip = this.ButtonsToolTip[(int)name]; };
@@ -1148,7 +1148,7 @@ namespace LannoVel.Mac
                 View.ViewModel.EventHandlerDoUpdateGUI += UpdateGUI;
 
                 Owner.UsesDataSource = true;
-                Owner.DataSource = (INSComboBoxDataSource)this;
+                Owner.DataSource = this;
                 Owner.SelectionChanged += SelectionChanged;
             }
 
@@ -1197,7 +1197,7 @@ namespace LannoVel.Mac
                 this.ViewModel.EventHandlerDoUpdateGUI += this.UpdateGUI;
 
                 Owner.UsesDataSource = true;
-                Owner.DataSource = (INSComboBoxDataSource) this;
+                Owner.DataSource = this;
                 Owner.SelectionChanged += SelectionChanged;
             }
 
@@ -1261,7 +1261,7 @@ namespace LannoVel.Mac
                 View.ViewModel.EventHandlerDoUpdateGUI += UpdateGUI;
 
                 Owner.UsesDataSource = true;
-                Owner.DataSource = (INSComboBoxDataSource)this;
+                Owner.DataSource = this;
                 Owner.SelectionChanged += SelectionChanged;
             }
 

@@ -73,8 +73,6 @@ namespace LannoVel.Mac
         public override void PrepareForSegue(NSStoryboardSegue segue, NSObject sender)
         {
             base.PrepareForSegue(segue, sender);
-            var d = segue.DestinationController as IView;
-            var id = segue.Identifier;
             // ContentController is null when the destination is not an NSViewController.
             ContentController = segue.DestinationController as NSViewController;
         }

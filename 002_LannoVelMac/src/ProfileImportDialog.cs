@@ -53,7 +53,6 @@ namespace LannoVel.Mac
             {
                 return;
             }
-            var profiles = new ProfileCollection();
             var dataSource = Table.DataSource as ProfileTableDataSource;
             foreach (var row in Table.SelectedRows)
             {

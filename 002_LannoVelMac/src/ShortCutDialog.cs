@@ -64,8 +64,7 @@ namespace LannoVel.Mac
             if (name.Contains ("HID_MODIFIER")) {
                 // The button identifier minus its prefix is the name passed to the HID lookup.
                 name = name.Replace ("HID_MODIFIER_", "");
-                var modifiers = HID.GetModifiersByte (name);
-                Modifiers ^= modifiers;
+                Modifiers ^= HID.GetModifiersByte (name);
             } else {
                 name = name.Replace ("HID_", "");
                 ScanCode = HID.GetScanCodeByte (name);

@@ -36,7 +36,7 @@ namespace LannoVel.Mac
 
 		public Target() : base(PlatformType.MacOS)
 		{
-			var i = new Image();
+			new Image();
 			tr = new LannoVel.Mac.Wrappers.Translation();
 			bleCentral = new CBCentralManager(DispatchQueue.CurrentQueue);
 			devices = new Dictionary<string, IHID>();
@@ -161,7 +161,7 @@ namespace LannoVel.Mac
 			Utils.WriteLine($"{nameof(OnDeviceRemoved)} event: {key}");
 			lock(devices) {
 				if(devices.ContainsKey(key)) {
-					((IDisposable)devices[key]).Dispose();
+					devices[key].Dispose();
 					devices.Remove(key);
 					// Listeners are notified only when no enumeration is running.
 					if(enumerating==0) EventHandler.OnHidConnectionStateChange(nameof(OnDeviceRemoved));
