@@ -127,9 +127,9 @@ namespace LannoVel.ViewModel
                     {
                         try
                         {
-                            var ver = MT.Protocol as Model.Protocol.Device.Ver4x;
+                            var p = MT.Protocol as Model.Protocol.Device.Ver4x;
                             MT.HID.Open();
-                            MT.HID.Write(ver.ResetDevice(master: false));
+                            MT.HID.Write(p.ResetDevice(master: false));
                         }                        
                         catch (Exception.Firmware e)
                         {
@@ -162,9 +162,9 @@ namespace LannoVel.ViewModel
                                             
                         try
                         {
-                            var ver = MT.Protocol as Model.Protocol.Device.Ver4x;
+                            var p = MT.Protocol as Model.Protocol.Device.Ver4x;
                             MT.HID.Open();
-                            MT.HID.Write(ver.ForgetAllAttachedDevices());
+                            MT.HID.Write(p.ForgetAllAttachedDevices());
                             MT.HID.Read();
                             Thread.Sleep(250);
                         }

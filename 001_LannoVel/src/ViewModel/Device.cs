@@ -202,7 +202,7 @@ namespace LannoVel.ViewModel
 				ChangeValue("SettingsDeviceName", (Configuration config) => {
 					// The name is cut to 26 characters. The valid flag is set only for a non-empty
 					// name, so clearing the name also marks it invalid.
-					config.device_name = value.Substring(0, Math.Min(value.Length, 26));
+					config.device_name = value.Substring(0, Math.Min(value.Length, Offsets.max_device_name_length));
 					config.flags.device_name_valid = config.device_name.Length > 0;
 				});
 			}
@@ -1094,9 +1094,9 @@ namespace LannoVel.ViewModel
 				case Model.Device.Protocol.BootloaderVer02:
 					// The version key packs the major into the high nibble, so version 1.3 gives
 					// (1 << 4) | 3 = 0x13.
-					var version_t = (dev.Data.master.version.major << 4) | dev.Data.master.version.minor;
-					if (dev.Meta.FW.ContainsKey(version_t)) {
-						var fw = dev.Meta.FW[version_t];
+					var versionkey = (dev.Data.master.version.major << 4) | dev.Data.master.version.minor;
+					if (dev.Meta.FW.ContainsKey(versionkey)) {
+						var fw = dev.Meta.FW[versionkey];
 						dev.Configuration = fw.ConfigurationObject;
 					} else {
 						dev.Configuration = null;
@@ -2005,14 +2005,14 @@ namespace LannoVel.ViewModel
 			// Only exact modifier bytes are matched, so combinations not listed keep just the
 			// generic prefix. Mods 0x02 with "A" give ActionNameShortCutShiftA.
 			switch (mods) {
-			case 0x0:
+			case Model.HID.Modifier.NONE:
 				str += CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str_sc.ToLower());
 				break;
-			case (0x02 /* LShift */):
-			case (0x20 /* RShift */):
+			case Model.HID.Modifier.LEFT_SHIFT:
+			case Model.HID.Modifier.RIGHT_SHIFT:
 				str = str + "Shift" + CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str_sc.ToLower());
 				break;
-			case 0x04 /* LAlt */:
+			case Model.HID.Modifier.LEFT_ALT:
 				switch (str_sc) {
 				default:
 					break;
@@ -2024,7 +2024,7 @@ namespace LannoVel.ViewModel
 					break;
 				}
 				break;
-			case 0x08:
+			case Model.HID.Modifier.LEFT_META:
 				switch (str_sc) {
 				default:
 					break;
@@ -2036,7 +2036,7 @@ namespace LannoVel.ViewModel
 					break;
 				}
 				break;
-			case 0x80 /* RMenu */:
+			case Model.HID.Modifier.RIGHT_META:
 				switch (str_sc) {
 				default:
 					break;
@@ -2045,7 +2045,7 @@ namespace LannoVel.ViewModel
 					break;
 				}
 				break;
-			case 0x05 /* LCtrl+LAlt */:
+			case Model.HID.Modifier.LEFT_CTRL | Model.HID.Modifier.LEFT_ALT:
 				switch (str_sc) {
 				default:
 					break;
@@ -2054,8 +2054,8 @@ namespace LannoVel.ViewModel
 					break;
 				}
 				break;
-			case 0x01:
-			case 0x10:
+			case Model.HID.Modifier.LEFT_CTRL:
+			case Model.HID.Modifier.RIGHT_CTRL:
 				switch (str_sc) {
 				default:
 					break;
